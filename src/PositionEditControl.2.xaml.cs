@@ -123,12 +123,12 @@ namespace WPFPriviRel
             while (this.Is_Conntinue)
             {
                 Thread.Sleep(100);
-                if (this.iStream != null && this.Is_Free_Mode)
+                if (iStream != null && Is_Free_Mode)
                 {
                     // FreeCmd is written by this thread and also read here on every pass. Any
                     // other writer should set it only to one of the values below, or the loop just
                     // idles.
-                    switch (this.FreeCmd)
+                    switch (FreeCmd)
                     {
                         // Command 1 is a one-shot send. The loop goes back to idle (-1) and reads
                         // nothing.
@@ -136,8 +136,8 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 8;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            this.iStream.Write(usbCmd);
-                            this.FreeCmd = -1;
+                            iStream.Write(usbCmd);
+                            FreeCmd = -1;
                             continue;
                         // Command 2 moves to state 4, so the passes that follow read positions
                         // until a full packet arrives.
@@ -145,8 +145,8 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 10;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            this.iStream.Write(usbCmd);
-                            this.FreeCmd = 4;
+                            iStream.Write(usbCmd);
+                            FreeCmd = 4;
                             continue;
                         // Command 3 ends free mode. Clearing Is_Free_Mode and iStream stops all
                         // later writes and reads until both are set again.
@@ -154,10 +154,10 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 9;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            this.iStream.Write(usbCmd);
-                            this.FreeCmd = -1;
-                            this.Is_Free_Mode = false;
-                            this.iStream = null;
+                            iStream.Write(usbCmd);
+                            FreeCmd = -1;
+                            Is_Free_Mode = false;
+                            iStream = null;
                             continue;
                         // Only state 4 falls through to the read below. Every other case ends its
                         // pass with continue.
@@ -176,7 +176,7 @@ namespace WPFPriviRel
                     byte[] inData = new byte[64];
                     try
                     {
-                        this.iStream.Read(inData, 0, 64);
+                        iStream.Read(inData, 0, 64);
                     }
                     catch (Exception)
                     {
@@ -203,7 +203,7 @@ namespace WPFPriviRel
                         getPak0 = false;
                         // After one good packet, polling stops. Another read needs command 2
                         // again.
-                        this.FreeCmd = -1;
+                        FreeCmd = -1;
                         timeoutCount = -1;
                         newData = false;
                     }
@@ -738,9 +738,9 @@ namespace WPFPriviRel
             }
             // Dropping the reference makes the worker skip all USB work, because it checks iStream
             // for null on every pass. The stream itself is not closed here.
-            if (this.iStream != null)
+            if (iStream != null)
             {
-                this.iStream = null;
+                iStream = null;
             }
             this.stopping = true;
             // Offsets are slider value minus proof position for all 24 channels. That includes
@@ -780,9 +780,9 @@ namespace WPFPriviRel
         /// </summary>
         private void Cancel_Clicked(object sender, RoutedEventArgs e)
         {
-            if (this.iStream != null)
+            if (iStream != null)
             {
-                this.iStream = null;
+                iStream = null;
             }
             this.stopping = true;
             double[] PositionValues = new double[24];
@@ -926,7 +926,7 @@ namespace WPFPriviRel
         /// </summary>
         private void ModelView_MouseWheel(object sender, MouseWheelEventArgs e)
         {
-            if (this.Is_Move_Model && !this.Is_Free_Mode)
+            if (this.Is_Move_Model && !Is_Free_Mode)
             {
                 int delta = e.Delta;
                 this.MoveModel(delta / 60);

@@ -135,6 +135,41 @@ namespace WPFPriviRel {
 			MovingModel = "";
 		}
 		
+		public delegate void ExitEventHandler(object sender, ExitEventArgs e);
+
+		public enum BUTTON_RESULT { CMD_OK = 1, CMD_CANCEL = 2 }
+
+		/// <summary>
+		/// What the control reports when it closes: Type 1 confirm, 2 cancel, 4 device lost.
+		/// Positions holds the 24 offsets from Proof_Positions.
+		/// </summary>
+		public class ExitEventArgs : EventArgs {
+			public int Type;
+			public double[] Positions;
+			public int Speed;
+			public int Delay;
+			public int Music_State;
+			public int Music_Number;
+
+			public ExitEventArgs(int type) {
+				Type = type;
+				Positions = new double[24];
+			}
+
+			public ExitEventArgs(int type, double[] positions, int speed, int delay, int music_State, int music_Number) {
+				Type = type;
+				Positions = positions;
+				Speed = speed;
+				Delay = delay;
+				Music_State = music_State;
+				Music_Number = music_Number;
+			}
+
+			public ExitEventArgs(BUTTON_RESULT type, double[] positions, int speed, int delay, int music_State, int music_Number)
+				: this((int)type, positions, speed, delay, music_State, music_Number) {
+			}
+		}
+
 		public event ExitEventHandler ExitEvent;
 		/// <summary>
 		/// The null check lets the event be raised with no subscriber attached.
@@ -176,6 +211,15 @@ namespace WPFPriviRel {
 		public bool Is_Window_Canceled = false;	// To Avoid the terriable feedback from HID device.
 
 		private static HidStream iStream;
+		private static bool Is_Free_Mode = false;	// free mode is on: FreeModeWorker acts on FreeCmd
+		private static int FreeCmd = -1;	// 1 enter free mode, 2 read the pose, 3 leave free mode, 4 waiting for the pose, -1 idle
+		bool Is_Connected = false;
+		bool Is_Conntinue = true;	// both workers run until close()
+		bool Is_To_Write = false;	// a slider changed, PositionWorker sends Adaptor_Positions
+		bool stopping = false;	// no more writes to the device
+		byte[] Adaptor_Positions = new byte[27];	// live pose frame: 2 header bytes, 24 positions, 1 flag byte
+		byte[] outputData = new byte[24];	// the pose read back in free mode
+		byte[] _defauts = new byte[26];	// 2 header bytes and the 24 positions given to open
 		public int SpeedLevel = 0;
 		public int TimeDelayed = 0;
 		public int Music_Bit = 0;
