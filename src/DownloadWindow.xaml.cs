@@ -27,7 +27,7 @@ namespace WPFPriviRel
             InitializeComponent();
             this.iStream = iStream;
             this.Proof_Positions = Proof_Positions;
-            this.Data_Array = Data_Array ?? new FlowChartContent.PosData[0];
+            this.Data_Array = Data_Array;
 
             //列出有动作记录的任务，按记录的先后顺序，每个任务一行
             List<int> Numbers = new List<int>();
@@ -39,7 +39,7 @@ namespace WPFPriviRel
             foreach (int Number in Numbers)
             {
                 string Name;
-                if (NameDict != null && NameDict.TryGetValue(Number, out Name) && !string.IsNullOrEmpty(Name))
+                if (NameDict.TryGetValue(Number, out Name) && !string.IsNullOrEmpty(Name))
                     TaskList.Items.Add("任务 " + Number + "：" + Name);
                 else
                     TaskList.Items.Add("任务 " + Number);
@@ -79,9 +79,7 @@ namespace WPFPriviRel
             //记录中保存的是相对初始姿态的偏移，发送时换成绝对位置，限制在0~250
             for (int j = 0; j < 24; j++)
             {
-                double proof = (Proof_Positions != null && j < Proof_Positions.Length) ? Proof_Positions[j] : 0;
-                int offset = (Data.Pos != null && j < Data.Pos.Length) ? Data.Pos[j] : 0;
-                int value = (int)Math.Round(proof + offset);
+                int value = (int)Math.Round(Proof_Positions[j] + Data.Pos[j]);
                 if (value < 0)
                     value = 0;
                 if (value > 250)
