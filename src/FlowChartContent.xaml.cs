@@ -961,6 +961,9 @@ namespace WPFPriviRel
                     }
                     else
                         AR = Add_Pose(new Point(100, Top));
+                    //循环体已满时多出的记录放不下
+                    if (AR == null)
+                        continue;
                     AR.Item_Belonged = Task.Key;
                     AR.Item_Speed = Data[3];
                     AR.Item_Delay = Data[4];
