@@ -1189,14 +1189,14 @@ namespace WPFPriviRel
                                         continue;
                                     }
                                     int loop_time = Lives.Loop_Number;
-                                    // A loop is emitted by slot position: slot 0 is flagged as
-                                    // loop start, slots 1 to t-2 are middle poses, and slot t-1 is
-                                    // flagged as loop end, where t counts set poses, not slots.
-                                    // For t = 4 this gives start at 0, middle at 1 and 2, and end
-                                    // at 3. Every record carries Loop_Time.
+                                    // A loop is emitted from its t set poses in slot order: the
+                                    // first is flagged as loop start, the next t-2 are middle
+                                    // poses, and the last is flagged as loop end. Poses that are
+                                    // not set are left out. Every record carries Loop_Time.
+                                    ActionRectangle[] Set_Poses = Lives.PosesinLoop.Where(AR => AR != null && AR._Is_Seted == true).ToArray();
                                     if (Lives.PosesinLoop.Length > 1)
                                     {
-                                        ActionRectangle Items = Lives.PosesinLoop[0];
+                                        ActionRectangle Items = Set_Poses[0];
                                         PosData Pos_Data = new PosData();
                                         Pos_Data.number = Head_Num;
                                         Pos_Data.Speed = Items.Item_Speed;
@@ -1219,7 +1219,7 @@ namespace WPFPriviRel
 
                                     for (int h = 1; h < t - 1; h++)
                                     {
-                                        ActionRectangle Items = Lives.PosesinLoop[h];
+                                        ActionRectangle Items = Set_Poses[h];
                                         PosData Pos_Data = new PosData();
                                         Pos_Data.number = Head_Num;
                                         Pos_Data.Speed = Items.Item_Speed;
@@ -1240,7 +1240,7 @@ namespace WPFPriviRel
                                         }
                                     }
 
-                                    ActionRectangle Items1 = Lives.PosesinLoop[t - 1];
+                                    ActionRectangle Items1 = Set_Poses[t - 1];
                                     PosData Pos_Data1 = new PosData();
                                     Pos_Data1.Is_Loop_End = true;
                                     Pos_Data1.number = Head_Num;
