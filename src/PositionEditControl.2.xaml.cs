@@ -123,7 +123,10 @@ namespace WPFPriviRel
             while (this.Is_Conntinue)
             {
                 Thread.Sleep(100);
-                if (iStream != null && Is_Free_Mode)
+                // The pass works on its own copy of the stream, because confirm and cancel clear
+                // iStream on the UI thread at any time.
+                HidStream stream = iStream;
+                if (stream != null && Is_Free_Mode)
                 {
                     // FreeCmd is written by this thread and also read here on every pass. Any
                     // other writer should set it only to one of the values below, or the loop just
@@ -136,7 +139,7 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 8;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            iStream.Write(usbCmd);
+                            stream.Write(usbCmd);
                             FreeCmd = -1;
                             continue;
                         // Command 2 moves to state 4, so the passes that follow read positions
@@ -145,7 +148,7 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 10;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            iStream.Write(usbCmd);
+                            stream.Write(usbCmd);
                             FreeCmd = 4;
                             continue;
                         // Command 3 ends free mode. Clearing Is_Free_Mode and iStream stops all
@@ -154,7 +157,7 @@ namespace WPFPriviRel
                             cmd[0] = 2;
                             cmd[1] = 9;
                             usbCmd = UsbDataTransfer.DataToUSB(cmd);
-                            iStream.Write(usbCmd);
+                            stream.Write(usbCmd);
                             FreeCmd = -1;
                             Is_Free_Mode = false;
                             iStream = null;
@@ -176,7 +179,7 @@ namespace WPFPriviRel
                     byte[] inData = new byte[64];
                     try
                     {
-                        iStream.Read(inData, 0, 64);
+                        stream.Read(inData, 0, 64);
                     }
                     catch (Exception)
                     {
@@ -849,9 +852,9 @@ namespace WPFPriviRel
             if (this.SpeedTextBox.Text != string.Empty)
             {
                 // Pasted text is not filtered by the key handler. Non-digits, or a number too
-                // large for int, make int.Parse throw.
-                int value = int.Parse(this.SpeedTextBox.Text);
-                if (value > 100)
+                // large for int, are capped to 100 like any value over it.
+                int value;
+                if (!int.TryParse(this.SpeedTextBox.Text, out value) || value > 100)
                 {
                     value = 100;
                     this.SpeedTextBox.Text = "100";
@@ -895,14 +898,14 @@ namespace WPFPriviRel
 
         /// <summary>
         /// Same rules as SpeedTextChanged: capped at 100, empty becomes 0, and non-numeric text
-        /// throws.
+        /// is capped to 100.
         /// </summary>
         private void TimeTextChanged(object sender, TextChangedEventArgs e)
         {
             if (this.TimeTextBox.Text != string.Empty)
             {
-                int value = int.Parse(this.TimeTextBox.Text);
-                if (value > 100)
+                int value;
+                if (!int.TryParse(this.TimeTextBox.Text, out value) || value > 100)
                 {
                     value = 100;
                     this.TimeTextBox.Text = "100";
