@@ -622,6 +622,8 @@ namespace WPFPriviRel
             // Labels are reset together with the models so a new selection starts with nothing
             // highlighted.
             Reset_All_Textblock();
+            // The LED parts show the current slider colour, not the one saved at load.
+            ChangeLEDColor();
         }
 
         //This method reset all TextBlock to default value

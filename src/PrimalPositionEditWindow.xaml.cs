@@ -33,8 +33,8 @@ namespace WPFPriviRel
         /// </summary>
         static bool Is_Connected = false;
         /// <summary>
-        /// Loop flag for both background workers. Confirm and cancel set it to false, which ends
-        /// the USB write loop and the free-mode loop on their next pass.
+        /// Loop flag for both background workers. Confirm, cancel and closing set it to false,
+        /// which ends the USB write loop and the free-mode loop on their next pass.
         /// </summary>
         static bool Is_Conntinue = true;
         /// <summary>
@@ -187,6 +187,7 @@ namespace WPFPriviRel
             FreeModeWorker.WorkerReportsProgress = true;
             FreeModeWorker.ProgressChanged += FreeModeWorker_ProgressChanged;
             FreeModeWorker.DoWork += FreeModeWorker_DoWork;
+            FreeModeWorker.RunWorkerCompleted += FreeModeWorker_RunWorkerCompleted;
 
             backgroundworker1.DoWork += backgroundworker1_DoWork;
             backgroundworker1.RunWorkerCompleted += backgroundworker1_RunWorkerCompleted;
@@ -285,7 +286,7 @@ namespace WPFPriviRel
             Extra_Adaptor_Slider23.Value = Positions[23];
             // Brushes are captured after the LED sliders have run ChangeLEDColor. The head and
             // foot LED parts are therefore recorded with the loaded colour, and deselection
-            // restores that colour.
+            // repaints them from the current LED sliders.
             Save_All_Brushes();
 
             // Setting this only now keeps the two load passes above from highlighting parts. From
@@ -320,6 +321,11 @@ namespace WPFPriviRel
             this.MouseLeftButtonUp += MainWindow_MouseLeftButtonUp;
 
             this.Closing += PositionEditWindow_Closing;
+            // Offline there is no device, so Confirm's download step has no work. Only the
+            // completion chain that closes the window is wired.
+            backgroundworker1.RunWorkerCompleted += backgroundworker1_RunWorkerCompleted;
+            backgroundworker2.DoWork += backgroundworker2_DoWork;
+            backgroundworker2.RunWorkerCompleted += backgroundworker2_RunWorkerCompleted;
 
             _proofpositions.CopyTo(Proof_Positions, 0);
             Is_To_Write = false;
@@ -384,8 +390,9 @@ namespace WPFPriviRel
             {
                 System.Threading.Thread.Sleep(500);
                 // Is_To_Write is cleared before the write, not after. A slider change made during
-                // the write sets it again and is sent on the next pass.
-                if (Is_To_Write == true && iStream != null && Is_Connected == true)
+                // the write sets it again and is sent on the next pass. Is_Conntinue is read again
+                // after the sleep, so no live frame follows a confirm made during it.
+                if (Is_Conntinue && Is_To_Write == true && iStream != null && Is_Connected == true)
                 {
                     Is_To_Write = false;
                     byte[] sendData = new byte[27];//要发送的数据
@@ -491,6 +498,15 @@ namespace WPFPriviRel
                 Is_Free_Mode = false;
                 FreeButton.IsEnabled = true;
             }
+        }
+        /// <summary>
+        /// A failed write ends FreeModeWorker. It is handled like a failed live write: the
+        /// stream is dropped, IsError is set and the window closes.
+        /// </summary>
+        private void FreeModeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                PositionWorker_ProgressChanged(sender, null);
         }
         /// <summary>
         /// 自由模式
@@ -1106,7 +1122,7 @@ namespace WPFPriviRel
         private void backgroundworker1_DoWork(object sender, DoWorkEventArgs e)
         {
             // Runs on a worker thread and reads only OutputData, which was filled before the
-            // worker started. Write errors are not caught here.
+            // worker started. A write error ends the worker and reaches its completion handler.
             byte[] sendData = UsbDataTransfer.DataToUSB(OutputData.Take(26).ToArray());
             iStream.Write(sendData);
             System.Threading.Thread.Sleep(50);
@@ -1141,7 +1157,8 @@ namespace WPFPriviRel
 
         private void PositionEditWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-
+            // However the window closes, both workers stop on their next pass.
+            Is_Conntinue = false;
 
         }
 
@@ -1181,6 +1198,8 @@ namespace WPFPriviRel
         private void backgroundworker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 
         {
+            // A failed confirm write closes the window as failed, not as a finished download.
+            IsError = e.Error != null;
 
             this.backgroundworker2.RunWorkerAsync();
 
@@ -3247,6 +3266,8 @@ namespace WPFPriviRel
                 DiffuseMaterial Material_Item = Model_Item.Material as DiffuseMaterial;
                 Material_Item.Brush = Model_Brush[i];
             }
+            // The LED parts show the current slider colour, not the one saved at load.
+            ChangeLEDColor();
         }
 
         //选择部位
