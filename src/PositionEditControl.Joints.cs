@@ -20,7 +20,7 @@ namespace WPFPriviRel {
       /// step is 20, so every part turns 20 degrees. A lower p gives a positive step, so the turn
       /// direction runs opposite to the slider value.
       /// </summary>
-      private void Rotated_RightHand(double p)
+      private void Rotated_HeadPitch(double p)
          {
             double step = LastSlider[17] - p;
             // An exact double comparison: only an unchanged value skips the work. That early
@@ -33,7 +33,7 @@ namespace WPFPriviRel {
             // Returns the linked joint to angle 0 first, so this rotation is applied to unturned
             // geometry. The linked joint's own fixed pivot then stays correct when it is put back
             // afterwards.
-            Rotated_RightUpperArm(0);
+            Rotated_Head(0);
          MatrixTransform3D matrix0 = this.head00_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
          // RotateAt works on a local copy of the Matrix3D struct. The assignment back to the
@@ -74,7 +74,7 @@ namespace WPFPriviRel {
 
          // Puts the linked joint back at its remembered angle. It now turns about its pivot on top
          // of the new rotation.
-         Rotated_RightUpperArm(UpArmlast);
+         Rotated_Head(UpArmlast);
          // LastSlider[17] is written only after the work is done. Any nested call that read this
          // slot during the method therefore saw the old angle.
          LastSlider[17] = p;
@@ -84,7 +84,7 @@ namespace WPFPriviRel {
       /// other joint is reset first, so this method must be called with all joints that depend on
       /// it already at 0, as the callers here do.
       /// </summary>
-      private void Rotated_LeftShoulder(double p)
+      private void Rotated_RightBottom(double p)
          {
             double step = LastSlider[10] - p;
             if (step == 0) return;
@@ -138,7 +138,7 @@ namespace WPFPriviRel {
       /// resets slots 10, 3, 4 and 5 to 0, so those outer rotations no longer carry the feet. It
       /// then restores them in the reverse order of the resets.
       /// </summary>
-      private void Rotated_LeftArm(double p)
+      private void Rotated_RightFoot(double p)
          {
             double step = LastSlider[11] - p;
             if (step == 0) return;
@@ -151,10 +151,10 @@ namespace WPFPriviRel {
             // These resets run in the order shown. Each one may itself reset and restore further
             // joints, so changing the order changes which pivots are still valid when each
             // rotation runs.
-            Rotated_LeftShoulder(0);
-            Rotated_LeftAnkle(0);
-            Rotated_leftFoot(0);
             Rotated_RightBottom(0);
+            Rotated_RightThigh(0);
+            Rotated_RightLeg(0);
+            Rotated_RightAnkle(0);
          MatrixTransform3D matrix000 = this.footr00_Matrix;
          Matrix3D matrix3 = matrix000.Matrix;
          matrix3.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(0,0,1),step), new Point3D(-22.008,25.114,0));
@@ -172,10 +172,10 @@ namespace WPFPriviRel {
 
          // Restores run in reverse order of the resets above, so that each joint goes back onto
          // the same pose it was taken from.
-         Rotated_RightBottom(bottomlast);
-         Rotated_leftFoot(feetlast);
-         Rotated_LeftAnkle(anklelast);
-         Rotated_LeftShoulder(lastbend);
+         Rotated_RightAnkle(bottomlast);
+         Rotated_RightLeg(feetlast);
+         Rotated_RightThigh(anklelast);
+         Rotated_RightBottom(lastbend);
          LastSlider[11] = p;
          }
       /// <summary>
@@ -187,7 +187,7 @@ namespace WPFPriviRel {
             double step = LastSlider[12] - p;
             if (step == 0) return;
             double ThighlLast = LastSlider[6];
-            Rotated_RightThigh(0);
+            Rotated_LeftShoulder(0);
          MatrixTransform3D matrix0 = this.arml00_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
          matrix1.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(0,0,1),step), new Point3D(74.65,298.693,0));
@@ -208,7 +208,7 @@ namespace WPFPriviRel {
          matrix4.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(0,0,1),step), new Point3D(74.65,298.693,0));
          matrix0000.Matrix= matrix4;
 
-         Rotated_RightThigh(ThighlLast);
+         Rotated_LeftShoulder(ThighlLast);
          LastSlider[12] = p;
          }
       /// <summary>
@@ -223,7 +223,7 @@ namespace WPFPriviRel {
             double Thighlast = LastSlider[6];
             // Slot 6 is reset before slot 12. Rotated_LeftUpperArm would otherwise reset and
             // restore slot 6 itself inside this call.
-            Rotated_RightThigh(0);
+            Rotated_LeftShoulder(0);
             Rotated_LeftUpperArm(0);
          MatrixTransform3D matrix0 = this.handl00_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
@@ -237,23 +237,23 @@ namespace WPFPriviRel {
 
          // Restores run in reverse order of the resets: slot 12 first, then slot 6.
          Rotated_LeftUpperArm(UpArmlast);
-         Rotated_RightThigh(Thighlast);
+         Rotated_LeftShoulder(Thighlast);
          LastSlider[13] = p;
          }
       /// <summary>
       /// Turns the ankelr and footr parts about X through (0, 56.096, -30.587). Slots 10, 3 and 4
       /// are set to 0 around this turn and then restored in reverse order.
       /// </summary>
-      private void Rotated_RightBottom(double p)
+      private void Rotated_RightAnkle(double p)
          {
             double step = LastSlider[5] - p;
             if (step == 0) return;
             double LeftBendlast = LastSlider[10];
             double anklelast = LastSlider[3];
             double feetlast = LastSlider[4];
-            Rotated_LeftShoulder(0);
-            Rotated_LeftAnkle(0);
-            Rotated_leftFoot(0);
+            Rotated_RightBottom(0);
+            Rotated_RightThigh(0);
+            Rotated_RightLeg(0);
          MatrixTransform3D matrix000 = this.ankelr_Matrix;
          Matrix3D matrix3 = matrix000.Matrix;
          matrix3.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,56.096,-30.587));
@@ -274,9 +274,9 @@ namespace WPFPriviRel {
          matrix6.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,56.096,-30.587));
          matrix000000.Matrix= matrix6;
 
-         Rotated_leftFoot(feetlast);
-         Rotated_LeftAnkle(anklelast);
-         Rotated_LeftShoulder(LeftBendlast);
+         Rotated_RightLeg(feetlast);
+         Rotated_RightThigh(anklelast);
+         Rotated_RightBottom(LeftBendlast);
          LastSlider[5] = p;
          }
       /// <summary>
@@ -284,7 +284,7 @@ namespace WPFPriviRel {
       /// method resets no other joint, so it relies on its callers having zeroed any joint that
       /// sits above it.
       /// </summary>
-      private void Rotated_RightThigh(double p)
+      private void Rotated_LeftShoulder(double p)
          {
             double step = LastSlider[6] - p;
             if (step == 0) return;
@@ -316,10 +316,10 @@ namespace WPFPriviRel {
          LastSlider[6] = p;
          }
       /// <summary>
-      /// The same pivot and axis as Rotated_RightThigh, applied to the shoulderr, armr and handr
+      /// The same pivot and axis as Rotated_LeftShoulder, applied to the shoulderr, armr and handr
       /// parts for slot 7.
       /// </summary>
-      private void Rotated_RightLeg(double p)
+      private void Rotated_RightShoulder(double p)
          {
             double step = LastSlider[7] - p;
             if (step == 0) return;
@@ -352,9 +352,9 @@ namespace WPFPriviRel {
          }
       /// <summary>
       /// Turns the left lower-body parts about Z through (34, 218.193, 0). This mirrors the X sign
-      /// of the pivot used by Rotated_LeftShoulder for slot 8.
+      /// of the pivot used by Rotated_RightBottom for slot 10.
       /// </summary>
-      private void Rotated_RightAnkle(double p)
+      private void Rotated_LeftBottom(double p)
          {
             double step = LastSlider[8] - p;
             if (step == 0) return;
@@ -405,7 +405,7 @@ namespace WPFPriviRel {
       /// Turns only the footl parts about Z through (22, 25.032, 0). Slots 2, 8, 0 and 1 are all
       /// set to 0 first, so that no X-axis leg rotation is baked into the feet while they turn.
       /// </summary>
-      private void Rotated_RightFoot(double p)
+      private void Rotated_LeftFoot(double p)
          {
             double step = LastSlider[9] - p;
             if (step == 0) return;
@@ -416,12 +416,12 @@ namespace WPFPriviRel {
             double Thighlast = LastSlider[1];
             double Bottomlast = LastSlider[2];
             double AnkleLast = LastSlider[8];
-            // Rotated_LeftLeg runs first. Its own nested resets take slots 8, 0 and 1 to 0 and
+            // Rotated_LeftAnkle runs first. Its own nested resets take slots 8, 0 and 1 to 0 and
             // then back again, so the later explicit resets of those slots do the final zeroing.
-            Rotated_LeftLeg(0);
-            Rotated_RightAnkle(0);
+            Rotated_LeftAnkle(0);
             Rotated_LeftBottom(0);
             Rotated_LeftThigh(0);
+            Rotated_LeftLeg(0);
          MatrixTransform3D matrix000 = this.footl00_Matrix;
          Matrix3D matrix3 = matrix000.Matrix;
          matrix3.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(0,0,1),step), new Point3D(22,25.032,0));
@@ -440,22 +440,22 @@ namespace WPFPriviRel {
          // Slot 2 is restored first. Its nested calls reset and then restore slots 1, 0 and 8
          // around it, so the explicit restores that follow find those slots at the values they
          // hold.
-         Rotated_LeftLeg(Bottomlast);
-         Rotated_LeftThigh(Thighlast);
-         Rotated_LeftBottom(Leglast);
-         Rotated_RightAnkle(AnkleLast);
+         Rotated_LeftAnkle(Bottomlast);
+         Rotated_LeftLeg(Thighlast);
+         Rotated_LeftThigh(Leglast);
+         Rotated_LeftBottom(AnkleLast);
          LastSlider[9] = p;
          }
       /// <summary>
       /// Turns the left leg parts from thighl down about X through (0, 175.695, -33.174). The
       /// Z-axis joint in slot 8 is set to 0 around this turn and then restored.
       /// </summary>
-      private void Rotated_LeftBottom(double p)
+      private void Rotated_LeftThigh(double p)
          {
             double step = LastSlider[0] - p;
             if (step == 0) return;
             double AnkleLast = LastSlider[8];
-            Rotated_RightAnkle(0);
+            Rotated_LeftBottom(0);
          MatrixTransform3D matrix0 = this.thighl_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
          matrix1.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,175.695,-33.174));
@@ -491,21 +491,21 @@ namespace WPFPriviRel {
          matrix7.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,175.695,-33.174));
          matrix0000000.Matrix= matrix7;
 
-         Rotated_RightAnkle(AnkleLast);
+         Rotated_LeftBottom(AnkleLast);
          LastSlider[0] = p;
          }
       /// <summary>
       /// Turns the left leg parts from legl00 down about X through (0, 120.443, -33.174). Slots 8
       /// and 0 are reset first, in that order, and restored in reverse order.
       /// </summary>
-      private void Rotated_LeftThigh(double p)
+      private void Rotated_LeftLeg(double p)
          {
             double step = LastSlider[1] - p;
             if (step == 0) return;
             double Leglast = LastSlider[0];
             double AnkleLast = LastSlider[8];
-            Rotated_RightAnkle(0);
             Rotated_LeftBottom(0);
+            Rotated_LeftThigh(0);
          MatrixTransform3D matrix00 = this.legl00_Matrix;
          Matrix3D matrix2 = matrix00.Matrix;
          matrix2.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,120.443,-33.174));
@@ -536,25 +536,25 @@ namespace WPFPriviRel {
          matrix7.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,120.443,-33.174));
          matrix0000000.Matrix= matrix7;
 
-         Rotated_LeftBottom(Leglast);
-         Rotated_RightAnkle(AnkleLast);
+         Rotated_LeftThigh(Leglast);
+         Rotated_LeftBottom(AnkleLast);
          LastSlider[1] = p;
          }
       /// <summary>
       /// Turns the ankell and footl parts about X through (0, 56.096, -30.587). This is the same
-      /// pivot as Rotated_RightBottom uses for the right side. Slots 8, 0 and 1 are set to 0 around
+      /// pivot as Rotated_RightAnkle uses for the right side. Slots 8, 0 and 1 are set to 0 around
       /// this turn.
       /// </summary>
-      private void Rotated_LeftLeg(double p)
+      private void Rotated_LeftAnkle(double p)
          {
             double step = LastSlider[2] - p;
             if (step == 0) return;
             double Leglast = LastSlider[0];
             double Thighlast = LastSlider[1];
             double AnkleLast = LastSlider[8];
-            Rotated_RightAnkle(0);
             Rotated_LeftBottom(0);
             Rotated_LeftThigh(0);
+            Rotated_LeftLeg(0);
          MatrixTransform3D matrix000 = this.ankell_Matrix;
          Matrix3D matrix3 = matrix000.Matrix;
          matrix3.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,56.096,-30.587));
@@ -576,9 +576,9 @@ namespace WPFPriviRel {
          matrix000000.Matrix= matrix6;
 
          // Restores run in reverse order of the resets: slot 1 first, then slot 0, then slot 8.
-         Rotated_LeftThigh(Thighlast);
-         Rotated_LeftBottom(Leglast);
-         Rotated_RightAnkle(AnkleLast);
+         Rotated_LeftLeg(Thighlast);
+         Rotated_LeftThigh(Leglast);
+         Rotated_LeftBottom(AnkleLast);
          LastSlider[2] = p;
          }
 

@@ -15,7 +15,7 @@ namespace WPFPriviRel
     public partial class PositionEditControl : System.Windows.Controls.UserControl
     {
         //This defines the rotational movement applied to the thigh joint
-        void Rotated_LeftAnkle(double p)
+        void Rotated_RightThigh(double p)
         {
 
             // The rotation applied is the change since the last call, not the absolute value, so
@@ -30,7 +30,7 @@ namespace WPFPriviRel
             double leftshoulder = LastSlider[10];
             // Unwinding the shoulder first means the thigh pivot below is rotated around the
             // model's rest pose rather than around an already rotated one.
-            Rotated_LeftShoulder(0);
+            Rotated_RightBottom(0);
             
             //ThighRight
             Matrix3D Old_Matrix_3D_77 = thighr_Matrix.Matrix;
@@ -64,9 +64,9 @@ namespace WPFPriviRel
             Old_Matrix_3D_89.RotateAt(new Quaternion(new Vector3D(1, 0, 0), temp), new Point3D(0, 175.695, -33.174));
             footr02_Matrix.Matrix = Old_Matrix_3D_89;
             // Reapplying the saved shoulder angle restores it on top of the new thigh pose;
-            // Rotated_LeftShoulder compares against its own LastSlider entry, so passing the old
+            // Rotated_RightBottom compares against its own LastSlider entry, so passing the old
             // value turns it back exactly.
-            Rotated_LeftShoulder(leftshoulder);
+            Rotated_RightBottom(leftshoulder);
             // Stored only after the matrices change, so an early return leaves the recorded angle
             // matching the model.
             LastSlider[3] = p;
@@ -78,7 +78,7 @@ namespace WPFPriviRel
         /// Turns the lower leg chain about a pivot lower than the thigh pivot (Y 120.443 rather
         /// than 175.695). Example: LastSlider[4] = 100 and p = 90 rotate those parts by 10 degrees.
         /// </summary>
-        void Rotated_leftFoot(double p)
+        void Rotated_RightLeg(double p)
         {
             double temp = LastSlider[4] - p;
             if (temp == 0) { return; }
@@ -86,10 +86,10 @@ namespace WPFPriviRel
             // they are then reapplied outermost last, in the reverse of the unwind order.
             double leftshoulder = LastSlider[10];
             double leftthigh = LastSlider[3];
-            Rotated_LeftShoulder(0);
+            Rotated_RightBottom(0);
             // Passing 0 unwinds the thigh rotation; the thigh part itself is not in this method's
             // list because it sits above the pivot.
-            Rotated_LeftAnkle(0);
+            Rotated_RightThigh(0);
 
             //Leg
             Matrix3D Old_Matrix_3D_79 = legr00_Matrix.Matrix;
@@ -117,9 +117,9 @@ namespace WPFPriviRel
             footr02_Matrix.Matrix = Old_Matrix_3D_89;
             // The thigh goes back on before the shoulder, mirroring the unwind order, so each
             // joint's pivot is applied in the same sequence as a direct slider change.
-            Rotated_LeftAnkle(leftthigh);
-            Rotated_LeftShoulder(leftshoulder);
-            // Saved last for the same reason as in Rotated_LeftAnkle: the stored angle must match
+            Rotated_RightThigh(leftthigh);
+            Rotated_RightBottom(leftshoulder);
+            // Saved last for the same reason as in Rotated_RightThigh: the stored angle must match
             // what the model shows.
             LastSlider[4] = p;
             return;

@@ -656,7 +656,7 @@ namespace WPFPriviRel
         /// 右肩关节的转动，即右肩膀带动整条右手臂
         /// </summary>
         /// <param name="p"></param>
-        private void Rotated_RightShoulder(double p)
+        private void Rotated_RightUpperArm(double p)
         {
             // The rotation applied is the difference from the last value. For example, last 90 and
             // new 100 give temp = -10, so the parts turn -10 degrees about the Z axis. A zero
@@ -670,7 +670,7 @@ namespace WPFPriviRel
             // This makes the shoulder rotation apply to the unrotated parts, and the index 7
             // rotation is then re-applied on top of it.
             double tempLast7 = LastSlider[7];
-            Rotated_RightLeg(0);
+            Rotated_RightShoulder(0);
 
             Matrix3D matr00 = armr00_Matrix.Matrix;
             // All four parts, arm and hand, turn about the same pivot, so the whole right arm
@@ -694,7 +694,7 @@ namespace WPFPriviRel
                 new Point3D(-74.65, 298.693, 0));
             handr01_Matrix.Matrix = mathdr01;
 
-            Rotated_RightLeg(tempLast7);
+            Rotated_RightShoulder(tempLast7);
 
 
             // Recorded last, so the next call measures its difference from this value.
@@ -704,7 +704,7 @@ namespace WPFPriviRel
         /// 右小臂的转动，右大臂和肩膀处于静止状态
         /// </summary>
         /// <param name="p"></param>
-        private void Rotated_RightArm(double p)
+        private void Rotated_RightHand(double p)
         {
             // Turning only the lower arm needs the outer joints undone first, in order: index 7,
             // then the shoulder at 14. They are reapplied in reverse order, 14 then 7. Swapping
@@ -716,8 +716,8 @@ namespace WPFPriviRel
             }
             double tempLast7 = LastSlider[7];
             double tempLast14 = LastSlider[14];
-            Rotated_RightLeg(0);
             Rotated_RightShoulder(0);
+            Rotated_RightUpperArm(0);
 
             Matrix3D mathdr00 = handr00_Matrix.Matrix;
             // This rotation is about the Y axis at the lower-arm pivot, so only the two hand parts
@@ -731,17 +731,17 @@ namespace WPFPriviRel
                 new Point3D(-142.65, 0, -33.174));
             handr01_Matrix.Matrix = mathdr01;
 
-            Rotated_RightShoulder(tempLast14);
-            Rotated_RightLeg(tempLast7);
+            Rotated_RightUpperArm(tempLast14);
+            Rotated_RightShoulder(tempLast7);
             LastSlider[15] = p;
         }
         /// <summary>
         /// 头部的转动
         /// </summary>
         /// <param name="p"></param>
-        private void Rotated_RightUpperArm(double p)
+        private void Rotated_Head(double p)
         {
-            // Despite the method's name, this turns the nine head parts and tracks LastSlider[16].
+            // This turns the nine head parts and tracks LastSlider[16].
             // It works on the same difference rule as the shoulder, about a Y-axis pivot.
             double temp = LastSlider[16] - p;
             if (temp == 0)

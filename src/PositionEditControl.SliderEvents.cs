@@ -236,7 +236,7 @@ namespace WPFPriviRel
             {
                 // Model angle is the slider value minus its Proof_Positions entry. For example, a
                 // slider at 100 with proof 90 rotates by +10.
-                this.Rotated_RightLeg(this.RightArmSlider.Value - this.Proof_Positions[7]);
+                this.Rotated_RightShoulder(this.RightArmSlider.Value - this.Proof_Positions[7]);
             }
             if (this.Is_Initializing)
             {
@@ -262,7 +262,7 @@ namespace WPFPriviRel
             {
                 // An offset of 70 is subtracted here. The left back arm adds 70 instead. So a
                 // slider at proof + 70 gives a rotation of 0.
-                this.Rotated_RightShoulder(this.BackArmRightSlider.Value - this.Proof_Positions[14] - 70.0);
+                this.Rotated_RightUpperArm(this.BackArmRightSlider.Value - this.Proof_Positions[14] - 70.0);
             }
             int rightArm = (int)this.BackArmRightSlider.Value;
             if (this.Is_Initializing)
@@ -285,7 +285,7 @@ namespace WPFPriviRel
             {
                 // Here the sign is reversed (proof minus value). Moving the slider up turns the
                 // model the other way.
-                this.Rotated_RightArm(this.Proof_Positions[15] - this.RightHandSlider.Value);
+                this.Rotated_RightHand(this.Proof_Positions[15] - this.RightHandSlider.Value);
             }
             int rightHand = (int)this.RightHandSlider.Value;
             if (this.Is_Initializing)
@@ -306,7 +306,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightThigh(this.Proof_Positions[6] - this.LeftArmSlider.Value);
+                this.Rotated_LeftShoulder(this.Proof_Positions[6] - this.LeftArmSlider.Value);
             }
             int leftShoulder = (int)this.LeftArmSlider.Value;
             if (this.Is_Initializing)
@@ -371,7 +371,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftShoulder(this.Proof_Positions[10] - this.RightBottomSlider.Value);
+                this.Rotated_RightBottom(this.Proof_Positions[10] - this.RightBottomSlider.Value);
             }
             int rightBottom = (int)this.RightBottomSlider.Value;
             if (this.Is_Initializing)
@@ -392,7 +392,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftAnkle(this.RightThighSlider.Value - this.Proof_Positions[3]);
+                this.Rotated_RightThigh(this.RightThighSlider.Value - this.Proof_Positions[3]);
             }
             int rightTigh = (int)this.RightThighSlider.Value;
             if (this.Is_Initializing)
@@ -413,7 +413,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_leftFoot(this.RightLegSlider.Value - this.Proof_Positions[4]);
+                this.Rotated_RightLeg(this.RightLegSlider.Value - this.Proof_Positions[4]);
             }
             int rightLeg = (int)this.RightLegSlider.Value;
             if (this.Is_Initializing)
@@ -434,7 +434,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightBottom(this.Proof_Positions[5] - this.RightAnkleSlider.Value);
+                this.Rotated_RightAnkle(this.Proof_Positions[5] - this.RightAnkleSlider.Value);
             }
             int rightAnkle = (int)this.RightAnkleSlider.Value;
             if (this.Is_Initializing)
@@ -455,7 +455,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftArm(this.Proof_Positions[11] - this.RightFootSlider.Value);
+                this.Rotated_RightFoot(this.Proof_Positions[11] - this.RightFootSlider.Value);
             }
             int rightFoot = (int)this.RightFootSlider.Value;
             if (this.Is_Initializing)
@@ -476,7 +476,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightAnkle(this.Proof_Positions[8] - this.LeftBottomSlider.Value);
+                this.Rotated_LeftBottom(this.Proof_Positions[8] - this.LeftBottomSlider.Value);
             }
             int leftBottom = (int)this.LeftBottomSlider.Value;
             if (this.Is_Initializing)
@@ -497,7 +497,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftBottom(this.Proof_Positions[0] - this.LeftThighSlider.Value);
+                this.Rotated_LeftThigh(this.Proof_Positions[0] - this.LeftThighSlider.Value);
             }
             int leftTigh = (int)this.LeftThighSlider.Value;
             if (this.Is_Initializing)
@@ -518,7 +518,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftThigh(this.Proof_Positions[1] - this.LeftLegSlider.Value);
+                this.Rotated_LeftLeg(this.Proof_Positions[1] - this.LeftLegSlider.Value);
             }
             int leftLeg = (int)this.LeftLegSlider.Value;
             if (this.Is_Initializing)
@@ -539,7 +539,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_LeftLeg(this.LeftAnkleSlider.Value - this.Proof_Positions[2]);
+                this.Rotated_LeftAnkle(this.LeftAnkleSlider.Value - this.Proof_Positions[2]);
             }
             int leftAnkle = (int)this.LeftAnkleSlider.Value;
             if (this.Is_Initializing)
@@ -560,7 +560,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightFoot(this.Proof_Positions[9] - this.LeftFootSlider.Value);
+                this.Rotated_LeftFoot(this.Proof_Positions[9] - this.LeftFootSlider.Value);
             }
             int leftFoot = (int)this.LeftFootSlider.Value;
             if (this.Is_Initializing)
@@ -581,7 +581,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightUpperArm(this.Proof_Positions[16] - this.HeadSlider.Value);
+                this.Rotated_Head(this.Proof_Positions[16] - this.HeadSlider.Value);
             }
             int Head = (int)this.HeadSlider.Value;
             if (this.Is_Initializing)
@@ -959,7 +959,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Need_Move_Model)
             {
-                this.Rotated_RightHand(this.Extra_Adaptor_Slider17.Value - this.Proof_Positions[17]);
+                this.Rotated_HeadPitch(this.Extra_Adaptor_Slider17.Value - this.Proof_Positions[17]);
             }
             int HeadLowerValue = (int)this.Extra_Adaptor_Slider17.Value;
             if (this.Is_Initializing)

@@ -117,7 +117,7 @@ namespace WPFPriviRel {
 
 			Continue_RadioButton.IsChecked = true;
 
-			Rotated_RightShoulder(-70.0);
+			Rotated_RightUpperArm(-70.0);
 
 			Rotated_LeftUpperArm(70.0);
 

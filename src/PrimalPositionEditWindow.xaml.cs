@@ -293,7 +293,7 @@ namespace WPFPriviRel
             // here on, every slider change also selects its part.
             Is_Initializing = true;
             //初始化调姿态
-            Rotated_RightShoulder(-70);
+            Rotated_RightUpperArm(-70);
             Rotated_LeftUpperArm(70);
 
             // The workers are started last, so the first USB write carries the pose loaded above,
@@ -613,7 +613,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightLeg(RightArmSlider.Value - Proof_Positions[7]);
+                Rotated_RightShoulder(RightArmSlider.Value - Proof_Positions[7]);
             }
             if (Is_Initializing == true)
             {
@@ -635,7 +635,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightShoulder(BackArmRightSlider.Value - Proof_Positions[14] - 70);
+                Rotated_RightUpperArm(BackArmRightSlider.Value - Proof_Positions[14] - 70);
             }
             int p = (int)BackArmRightSlider.Value;
             if (Is_Initializing == true)
@@ -657,7 +657,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightArm(Proof_Positions[15] - RightHandSlider.Value);
+                Rotated_RightHand(Proof_Positions[15] - RightHandSlider.Value);
             }
             int p = (int)RightHandSlider.Value;
             if (Is_Initializing == true)
@@ -680,7 +680,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightThigh(LeftArmSlider.Value - Proof_Positions[6]);
+                Rotated_LeftShoulder(LeftArmSlider.Value - Proof_Positions[6]);
             }
             int p = (int)LeftArmSlider.Value;
             if (Is_Initializing == true)
@@ -745,7 +745,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftShoulder(Proof_Positions[10] - RightBottomSlider.Value);
+                Rotated_RightBottom(Proof_Positions[10] - RightBottomSlider.Value);
             }
             int p = (int)RightBottomSlider.Value;
             if (Is_Initializing == true)
@@ -768,7 +768,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftAnkle(RightThighSlider.Value - Proof_Positions[3]);
+                Rotated_RightThigh(RightThighSlider.Value - Proof_Positions[3]);
             }
             int p = (int)RightThighSlider.Value;
             if (Is_Initializing == true)
@@ -790,7 +790,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_leftFoot(Proof_Positions[4] - RightLegSlider.Value);
+                Rotated_RightLeg(Proof_Positions[4] - RightLegSlider.Value);
             }
             int p = (int)RightLegSlider.Value;
             if (Is_Initializing == true)
@@ -813,7 +813,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightBottom(Proof_Positions[5] - RightAnkleSlider.Value);
+                Rotated_RightAnkle(Proof_Positions[5] - RightAnkleSlider.Value);
             }
             int p = (int)RightAnkleSlider.Value;
             if (Is_Initializing == true)
@@ -835,7 +835,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftArm(Proof_Positions[11] - RightFootSlider.Value);
+                Rotated_RightFoot(Proof_Positions[11] - RightFootSlider.Value);
             }
             int p = (int)RightFootSlider.Value;
             if (Is_Initializing == true)
@@ -858,7 +858,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightAnkle(Proof_Positions[8] - LeftBottomSlider.Value);
+                Rotated_LeftBottom(Proof_Positions[8] - LeftBottomSlider.Value);
             }
             int p = (int)LeftBottomSlider.Value;
             if (Is_Initializing == true)
@@ -881,7 +881,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftBottom(Proof_Positions[0] - LeftThighSlider.Value);
+                Rotated_LeftThigh(Proof_Positions[0] - LeftThighSlider.Value);
             }
             int p = (int)LeftThighSlider.Value;
             if (Is_Initializing == true)
@@ -903,7 +903,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftThigh(Proof_Positions[1] - LeftLegSlider.Value);
+                Rotated_LeftLeg(Proof_Positions[1] - LeftLegSlider.Value);
             }
             int p = (int)LeftLegSlider.Value;
             if (Is_Initializing == true)
@@ -925,7 +925,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_LeftLeg(Proof_Positions[2] - LeftAnkleSlider.Value);
+                Rotated_LeftAnkle(Proof_Positions[2] - LeftAnkleSlider.Value);
             }
             int p = (int)LeftAnkleSlider.Value;
             if (Is_Initializing == true)
@@ -948,7 +948,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightFoot(Proof_Positions[9] - LeftFootSlider.Value);
+                Rotated_LeftFoot(Proof_Positions[9] - LeftFootSlider.Value);
             }
             int p = (int)LeftFootSlider.Value;
             if (Is_Initializing == true)
@@ -970,7 +970,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightUpperArm(HeadSlider.Value - Proof_Positions[16]);
+                Rotated_Head(HeadSlider.Value - Proof_Positions[16]);
             }
             int p = (int)HeadSlider.Value;
             if (Is_Initializing == true)
@@ -1211,7 +1211,7 @@ namespace WPFPriviRel
         {
             if (Is_Need_Change_Model == true)
             {
-                Rotated_RightHand(Extra_Adaptor_Slider17.Value - Proof_Positions[17]);
+                Rotated_HeadPitch(Extra_Adaptor_Slider17.Value - Proof_Positions[17]);
             }
             int p = (int)Extra_Adaptor_Slider17.Value;
             if (Is_Initializing == true)
@@ -1436,8 +1436,8 @@ namespace WPFPriviRel
 
         #endregion
         #region 模型旋转函数
-        //右肩部
-        private void Rotated_RightShoulder(double Degree)
+        //右大臂
+        private void Rotated_RightUpperArm(double Degree)
         {
             double Increment_Degree = LastSlider[14] - Degree;
             // An equal angle means nothing to do. This also stops the parent resets below from
@@ -1453,7 +1453,7 @@ namespace WPFPriviRel
                 // Changing this order would rotate about a pivot that has already moved.
                 double Old_00 = LastSlider[7];
 
-                Rotated_RightLeg(0);
+                Rotated_RightShoulder(0);
 
 
                 Matrix3D mm1 = armr00_Matrix.Matrix;
@@ -1496,7 +1496,7 @@ namespace WPFPriviRel
                 handr01_Matrix.Matrix = mm4;
                 // The parent is restored last, which carries the newly rotated child along with
                 // it.
-                Rotated_RightLeg(Old_00);
+                Rotated_RightShoulder(Old_00);
 
                 LastSlider[14] = Degree;
             }
@@ -1505,7 +1505,7 @@ namespace WPFPriviRel
 
 
         //右肘部
-        private void Rotated_RightArm(double Degree)
+        private void Rotated_RightHand(double Degree)
         {
 
             double Increment_Degree = LastSlider[15] - Degree;
@@ -1520,8 +1520,8 @@ namespace WPFPriviRel
                 // evaluated in its own rest frame.
                 double Old_14 = LastSlider[7];
                 double Old_12 = LastSlider[14];
-                Rotated_RightLeg(0);
                 Rotated_RightShoulder(0);
+                Rotated_RightUpperArm(0);
 
                 Matrix3D mm3 = handr00_Matrix.Matrix;
 
@@ -1542,8 +1542,8 @@ namespace WPFPriviRel
                     );
                 handr01_Matrix.Matrix = mm4;
 
-                Rotated_RightShoulder(Old_12);
-                Rotated_RightLeg(Old_14);
+                Rotated_RightUpperArm(Old_12);
+                Rotated_RightShoulder(Old_14);
 
                 LastSlider[15] = Degree;
             }
@@ -1552,7 +1552,7 @@ namespace WPFPriviRel
 
 
         //头部左右
-        private void Rotated_RightUpperArm(double Degree)
+        private void Rotated_Head(double Degree)
         {
             double Increment_Degree = LastSlider[16] - Degree;
             if (Increment_Degree == 0)
@@ -1651,7 +1651,7 @@ namespace WPFPriviRel
 
 
         //头部俯仰
-        private void Rotated_RightHand(double Degree)
+        private void Rotated_HeadPitch(double Degree)
         {
 
             double Increment_Degree = LastSlider[17] - Degree;
@@ -1662,7 +1662,7 @@ namespace WPFPriviRel
             else
             {
                 double Old_16 = LastSlider[16];
-                Rotated_RightUpperArm(0);
+                Rotated_Head(0);
 
 
                 Matrix3D mm3 = head00_Matrix.Matrix;
@@ -1733,14 +1733,14 @@ namespace WPFPriviRel
                 head06_Matrix.Matrix = mm9;
 
 
-                Rotated_RightUpperArm(Old_16);
+                Rotated_Head(Old_16);
 
                 LastSlider[17] = Degree;
             }
 
         }
         //右胯
-        private void Rotated_LeftShoulder(double Degree)
+        private void Rotated_RightBottom(double Degree)
         {
             double Increment_Degree = LastSlider[10] - Degree;
             if (Increment_Degree == 0)
@@ -1833,7 +1833,7 @@ namespace WPFPriviRel
 
 
         //右足掌
-        private void Rotated_LeftArm(double Degree)
+        private void Rotated_RightFoot(double Degree)
         {
 
             double Increment_Degree = LastSlider[11] - Degree;
@@ -1847,10 +1847,10 @@ namespace WPFPriviRel
                 double Old_3 = LastSlider[3];
                 double Old_4 = LastSlider[4];
                 double Old_5 = LastSlider[5];
-                Rotated_LeftShoulder(0);
-                Rotated_LeftAnkle(0);
-                Rotated_leftFoot(0);
                 Rotated_RightBottom(0);
+                Rotated_RightThigh(0);
+                Rotated_RightLeg(0);
+                Rotated_RightAnkle(0);
 
                 Matrix3D mm1 = footr00_Matrix.Matrix;
 
@@ -1879,10 +1879,10 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footr02_Matrix.Matrix = mm3;
-                Rotated_RightBottom(Old_5);
-                Rotated_leftFoot(Old_4);
-                Rotated_LeftAnkle(Old_3);
-                Rotated_LeftShoulder(Old_10);
+                Rotated_RightAnkle(Old_5);
+                Rotated_RightLeg(Old_4);
+                Rotated_RightThigh(Old_3);
+                Rotated_RightBottom(Old_10);
                 LastSlider[11] = Degree;
             }
 
@@ -1902,7 +1902,7 @@ namespace WPFPriviRel
             {
                 double Old_3 = LastSlider[6];
 
-                Rotated_RightThigh(0);
+                Rotated_LeftShoulder(0);
 
 
                 Matrix3D mm1 = arml00_Matrix.Matrix;
@@ -1943,7 +1943,7 @@ namespace WPFPriviRel
                     );
 
                 handl01_Matrix.Matrix = mm4;
-                Rotated_RightThigh(Old_3);
+                Rotated_LeftShoulder(Old_3);
 
                 LastSlider[12] = Degree;
             }
@@ -1964,7 +1964,7 @@ namespace WPFPriviRel
             {
                 double Old_12 = LastSlider[12];
                 double Old_6 = LastSlider[6];
-                Rotated_RightThigh(0);
+                Rotated_LeftShoulder(0);
                 Rotated_LeftUpperArm(0);
 
                 Matrix3D mm3 = handl00_Matrix.Matrix;
@@ -1987,14 +1987,14 @@ namespace WPFPriviRel
                     );
                 handl01_Matrix.Matrix = mm4;
                 Rotated_LeftUpperArm(Old_12);
-                Rotated_RightThigh(Old_6);
+                Rotated_LeftShoulder(Old_6);
                 LastSlider[13] = Degree;
             }
 
         }
 
         //右脚踝
-        private void Rotated_RightBottom(double Degree)
+        private void Rotated_RightAnkle(double Degree)
         {
             double Increment_Degree = LastSlider[5] - Degree;
             if (Increment_Degree == 0)
@@ -2006,9 +2006,9 @@ namespace WPFPriviRel
                 double Old_10 = LastSlider[10];
                 double Old_3 = LastSlider[3];
                 double Old_4 = LastSlider[4];
-                Rotated_LeftShoulder(0);
-                Rotated_LeftAnkle(0);
-                Rotated_leftFoot(0);
+                Rotated_RightBottom(0);
+                Rotated_RightThigh(0);
+                Rotated_RightLeg(0);
 
                 Matrix3D mm1 = ankelr_Matrix.Matrix;
 
@@ -2046,16 +2046,16 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footr02_Matrix.Matrix = mm4;
-                Rotated_leftFoot(Old_4);
-                Rotated_LeftAnkle(Old_3);
-                Rotated_LeftShoulder(Old_10);
+                Rotated_RightLeg(Old_4);
+                Rotated_RightThigh(Old_3);
+                Rotated_RightBottom(Old_10);
 
                 LastSlider[5] = Degree;
             }
 
         }
         //左肩
-        private void Rotated_RightThigh(double Degree)
+        private void Rotated_LeftShoulder(double Degree)
         {
 
             double Increment_Degree = LastSlider[6] - Degree;
@@ -2122,7 +2122,7 @@ namespace WPFPriviRel
 
 
         //右肩
-        private void Rotated_RightLeg(double Degree)
+        private void Rotated_RightShoulder(double Degree)
         {
 
             double Increment_Degree = LastSlider[7] - Degree;
@@ -2190,7 +2190,7 @@ namespace WPFPriviRel
 
 
         //左胯
-        private void Rotated_RightAnkle(double Degree)
+        private void Rotated_LeftBottom(double Degree)
         {
 
             double Increment_Degree = LastSlider[8] - Degree;
@@ -2284,7 +2284,7 @@ namespace WPFPriviRel
 
 
         //左足掌
-        private void Rotated_RightFoot(double Degree)
+        private void Rotated_LeftFoot(double Degree)
         {
 
             double Increment_Degree = LastSlider[9] - Degree;
@@ -2300,10 +2300,10 @@ namespace WPFPriviRel
                 double Old_8 = LastSlider[8];
                 // The resets run tip to root (2, 8, 0, 1), but the restores run 2, 1, 0, 8. Any
                 // change here must keep each restore in the parent frame it expects.
-                Rotated_LeftLeg(0);
-                Rotated_RightAnkle(0);
+                Rotated_LeftAnkle(0);
                 Rotated_LeftBottom(0);
                 Rotated_LeftThigh(0);
+                Rotated_LeftLeg(0);
 
 
                 Matrix3D mm1 = footl00_Matrix.Matrix;
@@ -2334,16 +2334,16 @@ namespace WPFPriviRel
                     );
                 footl02_Matrix.Matrix = mm3;
 
-                Rotated_LeftLeg(Old_2);
-                Rotated_LeftThigh(Old_1);
-                Rotated_LeftBottom(Old_0);
-                Rotated_RightAnkle(Old_8);
+                Rotated_LeftAnkle(Old_2);
+                Rotated_LeftLeg(Old_1);
+                Rotated_LeftThigh(Old_0);
+                Rotated_LeftBottom(Old_8);
                 LastSlider[9] = Degree;
             }
 
         }
         //左大腿
-        private void Rotated_LeftBottom(double Degree)
+        private void Rotated_LeftThigh(double Degree)
         {
             double Increment_Degree = LastSlider[0] - Degree;
             if (Increment_Degree == 0)
@@ -2353,7 +2353,7 @@ namespace WPFPriviRel
             else
             {
                 double Old_8 = LastSlider[8];
-                Rotated_RightAnkle(0);
+                Rotated_LeftBottom(0);
 
                 Matrix3D mm2 = thighl_Matrix.Matrix;
 
@@ -2420,7 +2420,7 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footl02_Matrix.Matrix = mm8;
-                Rotated_RightAnkle(Old_8);
+                Rotated_LeftBottom(Old_8);
 
                 LastSlider[0] = Degree;
             }
@@ -2429,7 +2429,7 @@ namespace WPFPriviRel
 
 
         //左小腿
-        private void Rotated_LeftThigh(double Degree)
+        private void Rotated_LeftLeg(double Degree)
         {
 
             double Increment_Degree = LastSlider[1] - Degree;
@@ -2441,8 +2441,8 @@ namespace WPFPriviRel
             {
                 double Old_0 = LastSlider[0];
                 double Old_8 = LastSlider[8];
-                Rotated_RightAnkle(0);
                 Rotated_LeftBottom(0);
+                Rotated_LeftThigh(0);
 
                 Matrix3D mm3 = legl00_Matrix.Matrix;
 
@@ -2500,8 +2500,8 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footl02_Matrix.Matrix = mm8;
-                Rotated_LeftBottom(Old_0);
-                Rotated_RightAnkle(Old_8);
+                Rotated_LeftThigh(Old_0);
+                Rotated_LeftBottom(Old_8);
 
                 LastSlider[1] = Degree;
             }
@@ -2513,7 +2513,7 @@ namespace WPFPriviRel
 
 
         //左脚踝
-        private void Rotated_LeftLeg(double Degree)
+        private void Rotated_LeftAnkle(double Degree)
         {
 
             double Increment_Degree = LastSlider[2] - Degree;
@@ -2526,9 +2526,9 @@ namespace WPFPriviRel
                 double Old_0 = LastSlider[0];
                 double Old_1 = LastSlider[1];
                 double Old_8 = LastSlider[8];
-                Rotated_RightAnkle(0);
                 Rotated_LeftBottom(0);
                 Rotated_LeftThigh(0);
+                Rotated_LeftLeg(0);
 
 
                 Matrix3D mm1 = ankell_Matrix.Matrix;
@@ -2567,9 +2567,9 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footl02_Matrix.Matrix = mm4;
-                Rotated_LeftThigh(Old_1);
-                Rotated_LeftBottom(Old_0);
-                Rotated_RightAnkle(Old_8);
+                Rotated_LeftLeg(Old_1);
+                Rotated_LeftThigh(Old_0);
+                Rotated_LeftBottom(Old_8);
 
                 LastSlider[2] = Degree;
             }
@@ -2578,7 +2578,7 @@ namespace WPFPriviRel
 
 
         //右大腿
-        private void Rotated_LeftAnkle(double Degree)
+        private void Rotated_RightThigh(double Degree)
         {
 
             double Increment_Degree = LastSlider[3] - Degree;
@@ -2589,7 +2589,7 @@ namespace WPFPriviRel
             else
             {
                 double Old_10 = LastSlider[10];
-                Rotated_LeftShoulder(0);
+                Rotated_RightBottom(0);
 
 
                 Matrix3D mm2 = thighr_Matrix.Matrix;
@@ -2657,7 +2657,7 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footr02_Matrix.Matrix = mm8;
-                Rotated_LeftShoulder(Old_10);
+                Rotated_RightBottom(Old_10);
 
                 LastSlider[3] = Degree;
             }
@@ -2666,7 +2666,7 @@ namespace WPFPriviRel
 
 
         //右小腿
-        private void Rotated_leftFoot(double Degree)
+        private void Rotated_RightLeg(double Degree)
         {
 
             double Increment_Degree = LastSlider[4] - Degree;
@@ -2679,8 +2679,8 @@ namespace WPFPriviRel
                 double Old_10 = LastSlider[10];
                 double Old_3 = LastSlider[3];
 
-                Rotated_LeftShoulder(0);
-                Rotated_LeftAnkle(0);
+                Rotated_RightBottom(0);
+                Rotated_RightThigh(0);
 
                 Matrix3D mm3 = legr00_Matrix.Matrix;
 
@@ -2738,8 +2738,8 @@ namespace WPFPriviRel
                     // The point of rotation.
                     );
                 footr02_Matrix.Matrix = mm8;
-                Rotated_LeftAnkle(Old_3);
-                Rotated_LeftShoulder(Old_10);
+                Rotated_RightThigh(Old_3);
+                Rotated_RightBottom(Old_10);
 
                 LastSlider[4] = Degree;
             }
