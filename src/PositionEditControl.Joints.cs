@@ -29,7 +29,7 @@ namespace WPFPriviRel {
             if (step == 0) return;
             // Slot 16 must be read before the reset call below changes it, because that call
             // writes 0 into LastSlider[16].
-            double UpArmlast = LastSlider[16];
+            double HeadLast = LastSlider[16];
             // Returns the linked joint to angle 0 first, so this rotation is applied to unturned
             // geometry. The linked joint's own fixed pivot then stays correct when it is put back
             // afterwards.
@@ -74,7 +74,7 @@ namespace WPFPriviRel {
 
          // Puts the linked joint back at its remembered angle. It now turns about its pivot on top
          // of the new rotation.
-         Rotated_Head(UpArmlast);
+         Rotated_Head(HeadLast);
          // LastSlider[17] is written only after the work is done. Any nested call that read this
          // slot during the method therefore saw the old angle.
          LastSlider[17] = p;
@@ -144,10 +144,10 @@ namespace WPFPriviRel {
             if (step == 0) return;
             // All four remembered angles are captured before any reset, because each reset call
             // overwrites its own slot with 0.
-            double lastbend = LastSlider[10];
-            double anklelast = LastSlider[3];
-            double feetlast = LastSlider[4];
-            double bottomlast = LastSlider[5];
+            double RightBottomLast = LastSlider[10];
+            double RightThighLast = LastSlider[3];
+            double RightLegLast = LastSlider[4];
+            double RightAnkleLast = LastSlider[5];
             // These resets run in the order shown. Each one may itself reset and restore further
             // joints, so changing the order changes which pivots are still valid when each
             // rotation runs.
@@ -172,10 +172,10 @@ namespace WPFPriviRel {
 
          // Restores run in reverse order of the resets above, so that each joint goes back onto
          // the same pose it was taken from.
-         Rotated_RightAnkle(bottomlast);
-         Rotated_RightLeg(feetlast);
-         Rotated_RightThigh(anklelast);
-         Rotated_RightBottom(lastbend);
+         Rotated_RightAnkle(RightAnkleLast);
+         Rotated_RightLeg(RightLegLast);
+         Rotated_RightThigh(RightThighLast);
+         Rotated_RightBottom(RightBottomLast);
          LastSlider[11] = p;
          }
       /// <summary>
@@ -186,7 +186,7 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[12] - p;
             if (step == 0) return;
-            double ThighlLast = LastSlider[6];
+            double LeftShoulderLast = LastSlider[6];
             Rotated_LeftShoulder(0);
          MatrixTransform3D matrix0 = this.arml00_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
@@ -208,7 +208,7 @@ namespace WPFPriviRel {
          matrix4.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(0,0,1),step), new Point3D(74.65,298.693,0));
          matrix0000.Matrix= matrix4;
 
-         Rotated_LeftShoulder(ThighlLast);
+         Rotated_LeftShoulder(LeftShoulderLast);
          LastSlider[12] = p;
          }
       /// <summary>
@@ -219,8 +219,8 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[13] - p;
             if (step == 0) return;
-            double UpArmlast = LastSlider[12];
-            double Thighlast = LastSlider[6];
+            double LeftUpperArmLast = LastSlider[12];
+            double LeftShoulderLast = LastSlider[6];
             // Slot 6 is reset before slot 12. Rotated_LeftUpperArm would otherwise reset and
             // restore slot 6 itself inside this call.
             Rotated_LeftShoulder(0);
@@ -236,8 +236,8 @@ namespace WPFPriviRel {
          matrix00.Matrix= matrix2;
 
          // Restores run in reverse order of the resets: slot 12 first, then slot 6.
-         Rotated_LeftUpperArm(UpArmlast);
-         Rotated_LeftShoulder(Thighlast);
+         Rotated_LeftUpperArm(LeftUpperArmLast);
+         Rotated_LeftShoulder(LeftShoulderLast);
          LastSlider[13] = p;
          }
       /// <summary>
@@ -248,9 +248,9 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[5] - p;
             if (step == 0) return;
-            double LeftBendlast = LastSlider[10];
-            double anklelast = LastSlider[3];
-            double feetlast = LastSlider[4];
+            double RightBottomLast = LastSlider[10];
+            double RightThighLast = LastSlider[3];
+            double RightLegLast = LastSlider[4];
             Rotated_RightBottom(0);
             Rotated_RightThigh(0);
             Rotated_RightLeg(0);
@@ -274,9 +274,9 @@ namespace WPFPriviRel {
          matrix6.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,56.096,-30.587));
          matrix000000.Matrix= matrix6;
 
-         Rotated_RightLeg(feetlast);
-         Rotated_RightThigh(anklelast);
-         Rotated_RightBottom(LeftBendlast);
+         Rotated_RightLeg(RightLegLast);
+         Rotated_RightThigh(RightThighLast);
+         Rotated_RightBottom(RightBottomLast);
          LastSlider[5] = p;
          }
       /// <summary>
@@ -409,13 +409,12 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[9] - p;
             if (step == 0) return;
-            // The variable names do not match the slot they read. Leglast holds slot 0, and
-            // Bottomlast holds slot 2. Each value is passed back below to the method that owns
-            // that slot, which is what keeps the restore correct.
-            double Leglast = LastSlider[0];
-            double Thighlast = LastSlider[1];
-            double Bottomlast = LastSlider[2];
-            double AnkleLast = LastSlider[8];
+            // Each value is passed back below to the method that owns that slot, which is what
+            // keeps the restore correct.
+            double LeftThighLast = LastSlider[0];
+            double LeftLegLast = LastSlider[1];
+            double LeftAnkleLast = LastSlider[2];
+            double LeftBottomLast = LastSlider[8];
             // Rotated_LeftAnkle runs first. Its own nested resets take slots 8, 0 and 1 to 0 and
             // then back again, so the later explicit resets of those slots do the final zeroing.
             Rotated_LeftAnkle(0);
@@ -440,10 +439,10 @@ namespace WPFPriviRel {
          // Slot 2 is restored first. Its nested calls reset and then restore slots 1, 0 and 8
          // around it, so the explicit restores that follow find those slots at the values they
          // hold.
-         Rotated_LeftAnkle(Bottomlast);
-         Rotated_LeftLeg(Thighlast);
-         Rotated_LeftThigh(Leglast);
-         Rotated_LeftBottom(AnkleLast);
+         Rotated_LeftAnkle(LeftAnkleLast);
+         Rotated_LeftLeg(LeftLegLast);
+         Rotated_LeftThigh(LeftThighLast);
+         Rotated_LeftBottom(LeftBottomLast);
          LastSlider[9] = p;
          }
       /// <summary>
@@ -454,7 +453,7 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[0] - p;
             if (step == 0) return;
-            double AnkleLast = LastSlider[8];
+            double LeftBottomLast = LastSlider[8];
             Rotated_LeftBottom(0);
          MatrixTransform3D matrix0 = this.thighl_Matrix;
          Matrix3D matrix1 = matrix0.Matrix;
@@ -491,7 +490,7 @@ namespace WPFPriviRel {
          matrix7.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,175.695,-33.174));
          matrix0000000.Matrix= matrix7;
 
-         Rotated_LeftBottom(AnkleLast);
+         Rotated_LeftBottom(LeftBottomLast);
          LastSlider[0] = p;
          }
       /// <summary>
@@ -502,8 +501,8 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[1] - p;
             if (step == 0) return;
-            double Leglast = LastSlider[0];
-            double AnkleLast = LastSlider[8];
+            double LeftThighLast = LastSlider[0];
+            double LeftBottomLast = LastSlider[8];
             Rotated_LeftBottom(0);
             Rotated_LeftThigh(0);
          MatrixTransform3D matrix00 = this.legl00_Matrix;
@@ -536,8 +535,8 @@ namespace WPFPriviRel {
          matrix7.RotateAt(new System.Windows.Media.Media3D.Quaternion(new Vector3D(1,0,0),step), new Point3D(0,120.443,-33.174));
          matrix0000000.Matrix= matrix7;
 
-         Rotated_LeftThigh(Leglast);
-         Rotated_LeftBottom(AnkleLast);
+         Rotated_LeftThigh(LeftThighLast);
+         Rotated_LeftBottom(LeftBottomLast);
          LastSlider[1] = p;
          }
       /// <summary>
@@ -549,9 +548,9 @@ namespace WPFPriviRel {
          {
             double step = LastSlider[2] - p;
             if (step == 0) return;
-            double Leglast = LastSlider[0];
-            double Thighlast = LastSlider[1];
-            double AnkleLast = LastSlider[8];
+            double LeftThighLast = LastSlider[0];
+            double LeftLegLast = LastSlider[1];
+            double LeftBottomLast = LastSlider[8];
             Rotated_LeftBottom(0);
             Rotated_LeftThigh(0);
             Rotated_LeftLeg(0);
@@ -576,9 +575,9 @@ namespace WPFPriviRel {
          matrix000000.Matrix= matrix6;
 
          // Restores run in reverse order of the resets: slot 1 first, then slot 0, then slot 8.
-         Rotated_LeftLeg(Thighlast);
-         Rotated_LeftThigh(Leglast);
-         Rotated_LeftBottom(AnkleLast);
+         Rotated_LeftLeg(LeftLegLast);
+         Rotated_LeftThigh(LeftThighLast);
+         Rotated_LeftBottom(LeftBottomLast);
          LastSlider[2] = p;
          }
 

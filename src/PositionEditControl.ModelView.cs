@@ -25,10 +25,10 @@ namespace WPFPriviRel
             // No change means no work; this also ends the recursion when the caller passes the
             // value already stored.
             if (temp == 0) { return; }
-            // The shoulder angle is saved so it can be undone to zero and reapplied after this
+            // The hip angle (slot 10) is saved so it can be undone to zero and reapplied after this
             // rotation, keeping the joints composed in a fixed order.
-            double leftshoulder = LastSlider[10];
-            // Unwinding the shoulder first means the thigh pivot below is rotated around the
+            double RightBottomLast = LastSlider[10];
+            // Unwinding the hip first means the thigh pivot below is rotated around the
             // model's rest pose rather than around an already rotated one.
             Rotated_RightBottom(0);
             
@@ -63,10 +63,10 @@ namespace WPFPriviRel
             Matrix3D Old_Matrix_3D_89 = footr02_Matrix.Matrix;
             Old_Matrix_3D_89.RotateAt(new Quaternion(new Vector3D(1, 0, 0), temp), new Point3D(0, 175.695, -33.174));
             footr02_Matrix.Matrix = Old_Matrix_3D_89;
-            // Reapplying the saved shoulder angle restores it on top of the new thigh pose;
+            // Reapplying the saved hip angle restores it on top of the new thigh pose;
             // Rotated_RightBottom compares against its own LastSlider entry, so passing the old
             // value turns it back exactly.
-            Rotated_RightBottom(leftshoulder);
+            Rotated_RightBottom(RightBottomLast);
             // Stored only after the matrices change, so an early return leaves the recorded angle
             // matching the model.
             LastSlider[3] = p;
@@ -84,8 +84,8 @@ namespace WPFPriviRel
             if (temp == 0) { return; }
             // Both outer joints are saved and unwound so this rotation works on the rest pose;
             // they are then reapplied outermost last, in the reverse of the unwind order.
-            double leftshoulder = LastSlider[10];
-            double leftthigh = LastSlider[3];
+            double RightBottomLast = LastSlider[10];
+            double RightThighLast = LastSlider[3];
             Rotated_RightBottom(0);
             // Passing 0 unwinds the thigh rotation; the thigh part itself is not in this method's
             // list because it sits above the pivot.
@@ -115,10 +115,10 @@ namespace WPFPriviRel
             Matrix3D Old_Matrix_3D_89 = footr02_Matrix.Matrix;
             Old_Matrix_3D_89.RotateAt(new Quaternion(new Vector3D(1, 0, 0), temp), new Point3D(0, 120.443, -33.174));
             footr02_Matrix.Matrix = Old_Matrix_3D_89;
-            // The thigh goes back on before the shoulder, mirroring the unwind order, so each
+            // The thigh goes back on before the hip, mirroring the unwind order, so each
             // joint's pivot is applied in the same sequence as a direct slider change.
-            Rotated_RightThigh(leftthigh);
-            Rotated_RightBottom(leftshoulder);
+            Rotated_RightThigh(RightThighLast);
+            Rotated_RightBottom(RightBottomLast);
             // Saved last for the same reason as in Rotated_RightThigh: the stored angle must match
             // what the model shows.
             LastSlider[4] = p;

@@ -1451,7 +1451,7 @@ namespace WPFPriviRel
                 // The parent joint in LastSlider[7] is first turned back to 0, so the pivot and
                 // axis below are in rest-pose coordinates. It is then restored to its old angle.
                 // Changing this order would rotate about a pivot that has already moved.
-                double Old_00 = LastSlider[7];
+                double Old_7 = LastSlider[7];
 
                 Rotated_RightShoulder(0);
 
@@ -1496,7 +1496,7 @@ namespace WPFPriviRel
                 handr01_Matrix.Matrix = mm4;
                 // The parent is restored last, which carries the newly rotated child along with
                 // it.
-                Rotated_RightShoulder(Old_00);
+                Rotated_RightShoulder(Old_7);
 
                 LastSlider[14] = Degree;
             }
@@ -1515,11 +1515,11 @@ namespace WPFPriviRel
             }
             else
             {
-                // Both ancestors go back to 0, the nearer one (slot 14) before the farther one
-                // (slot 7). They are restored in the opposite order, so each parent pivot is
+                // Both ancestors go back to 0, the farther one (slot 7) before the nearer one
+                // (slot 14). They are restored in the opposite order, so each parent pivot is
                 // evaluated in its own rest frame.
-                double Old_14 = LastSlider[7];
-                double Old_12 = LastSlider[14];
+                double Old_7 = LastSlider[7];
+                double Old_14 = LastSlider[14];
                 Rotated_RightShoulder(0);
                 Rotated_RightUpperArm(0);
 
@@ -1542,8 +1542,8 @@ namespace WPFPriviRel
                     );
                 handr01_Matrix.Matrix = mm4;
 
-                Rotated_RightUpperArm(Old_12);
-                Rotated_RightShoulder(Old_14);
+                Rotated_RightUpperArm(Old_14);
+                Rotated_RightShoulder(Old_7);
 
                 LastSlider[15] = Degree;
             }
@@ -1900,7 +1900,7 @@ namespace WPFPriviRel
             }
             else
             {
-                double Old_3 = LastSlider[6];
+                double Old_6 = LastSlider[6];
 
                 Rotated_LeftShoulder(0);
 
@@ -1943,7 +1943,7 @@ namespace WPFPriviRel
                     );
 
                 handl01_Matrix.Matrix = mm4;
-                Rotated_LeftShoulder(Old_3);
+                Rotated_LeftShoulder(Old_6);
 
                 LastSlider[12] = Degree;
             }
