@@ -18,7 +18,7 @@ namespace WPFPriviRel
         {
             // Set before any slider value changes below, so the flag is already in effect when
             // those changes happen.
-            this.Is_Initializing = true;
+            this.Is_Initialized = true;
             // Copies into the existing Proof_Positions array rather than replacing it, so any
             // other reference to that array sees the new values. That array must be at least as
             // long as _proofpositions, or CopyTo throws an ArgumentException.

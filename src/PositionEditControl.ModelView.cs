@@ -286,15 +286,15 @@ namespace WPFPriviRel
             return HitTestResultBehavior.Continue;
         }
 
-        //This defines the method that alters the value of the corresponding ScrollBars to that of the movement of mouse cursor
-        private void MoveModel(int CursorPos)
+        //This defines the method that alters the value of the corresponding ScrollBars by the steps of the mouse wheel
+        private void MoveModel(int WheelSteps)
         {
-            // Each branch moves one slider by the cursor movement and clamps it to the slider's
+            // Each branch moves one slider by the wheel steps and clamps it to the slider's
             // range: 0 to 250 for joints and LED colours, 0 to 100 for time, 1 to 100 for speed.
             // Example: value 10 and delta 25 give 0, not -15.
             if (MovingModel == "LegRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightLegSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightLegSlider.Value = value - delta;
@@ -305,7 +305,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ThighRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightThighSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightThighSlider.Value = value - delta;
@@ -316,7 +316,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "FootRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightFootSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightFootSlider.Value = value - delta;
@@ -327,7 +327,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "HandLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftHandSlider.Value;
                 // This branch alone adds the delta instead of subtracting it, so the left hand
                 // moves the opposite way to the mouse compared with the other joints.
@@ -340,7 +340,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ThighLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftThighSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftThighSlider.Value = value - delta;
@@ -351,7 +351,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ArmLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = BackArmLeftSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     BackArmLeftSlider.Value = value - delta;
@@ -362,7 +362,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "FootLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftFootSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftFootSlider.Value = value - delta;
@@ -373,7 +373,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ArmRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = BackArmRightSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     BackArmRightSlider.Value = value - delta;
@@ -384,7 +384,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ShoulderLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftArmSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftArmSlider.Value = value - delta;
@@ -395,7 +395,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "AnkelRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightAnkleSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightAnkleSlider.Value = value - delta;
@@ -406,7 +406,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "AnkelLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftAnkleSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftAnkleSlider.Value = value - delta;
@@ -417,7 +417,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "BottomLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftBottomSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftBottomSlider.Value = value - delta;
@@ -428,7 +428,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "ShoulderRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightArmSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightArmSlider.Value = value - delta;
@@ -439,7 +439,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "BottomRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightBottomSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightBottomSlider.Value = value - delta;
@@ -450,7 +450,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "LegLeft")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = LeftLegSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     LeftLegSlider.Value = value - delta;
@@ -461,7 +461,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "HandRight")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = RightHandSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     RightHandSlider.Value = value - delta;
@@ -472,7 +472,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Head")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = HeadSlider.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     HeadSlider.Value = value - delta;
@@ -483,7 +483,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Head2")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = Extra_Adaptor_Slider17.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     Extra_Adaptor_Slider17.Value = value - delta;
@@ -494,7 +494,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Red")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = Extra_Adaptor_Slider18.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     Extra_Adaptor_Slider18.Value = value - delta;
@@ -505,7 +505,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Green")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = Extra_Adaptor_Slider19.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     Extra_Adaptor_Slider19.Value = value - delta;
@@ -516,7 +516,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Blue")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = Extra_Adaptor_Slider20.Value;
                 if (value - delta <= 250 && value - delta >= 0)
                     Extra_Adaptor_Slider20.Value = value - delta;
@@ -527,7 +527,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Time")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = TimeSlider.Value;
                 if (value - delta <= 100 && value - delta >= 0)
                     TimeSlider.Value = value - delta;
@@ -538,7 +538,7 @@ namespace WPFPriviRel
             }
             else if (MovingModel == "Speed")
             {
-                double delta = CursorPos;
+                double delta = WheelSteps;
                 double value = SpeedSlider.Value;
                 // Speed is clamped at 1 rather than 0, unlike every other slider here.
                 if (value - delta <= 100 && value - delta >= 1)

@@ -14,9 +14,9 @@ namespace WPFPriviRel
     {
         private void Extra_Adaptor_Slider19_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            // The organ is highlighted only while Is_Initializing is set. The LED colour and the
+            // The organ is highlighted only while Is_Initialized is set. The LED colour and the
             // stored value are updated either way.
-            if (Is_Initializing)
+            if (Is_Initialized)
                 Select_Organ("Green");
             // Sliders 18 to 20 are the colour channels (Red, Green, Blue in Select_Organ), so the
             // LED preview is refreshed on every move.
@@ -32,7 +32,7 @@ namespace WPFPriviRel
 
         private void Extra_Adaptor_Slider20_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (Is_Initializing)
+            if (Is_Initialized)
                 Select_Organ("Blue");
             ChangeLEDColor();
             Num_Label_Extra_Adaptor20.Text = ((int)Extra_Adaptor_Slider20.Value).ToString();
@@ -44,7 +44,7 @@ namespace WPFPriviRel
         {
             // Sliders 21 to 23 have no Select_Organ name. Their text label is highlighted
             // directly, and Last_Block is kept so the next highlight can be undone.
-            if (Is_Initializing)
+            if (Is_Initialized)
             {
                 Reset_All_Textblock();
                 Extra_Adaptor21.Foreground = Brushes.DarkRed;
@@ -58,7 +58,7 @@ namespace WPFPriviRel
 
         private void Extra_Adaptor_Slider22_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (Is_Initializing)
+            if (Is_Initialized)
             {
                 Reset_All_Textblock();
                 Extra_Adaptor22.Foreground = Brushes.DarkRed;
@@ -72,7 +72,7 @@ namespace WPFPriviRel
 
         private void Extra_Adaptor_Slider23_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (Is_Initializing)
+            if (Is_Initialized)
             {
                 Reset_All_Textblock();
                 Extra_Adaptor23.Foreground = Brushes.DarkRed;

@@ -425,7 +425,7 @@ namespace WPFPriviRel
         {
             
             // This overload builds a default pose without a device or a stored step.
-            Is_Initializing = true;
+            Is_Initialized = true;
             // Proof_Positions[0] to [23] hold one value per slider, in the same order as the
             // assignments below.
             Proof_Positions[0] = 125;
@@ -527,7 +527,7 @@ namespace WPFPriviRel
             _proofpositions.CopyTo(Proof_Positions, 0);
             Is_To_Write = false;
             Is_Connected = false;
-            Is_Initializing = true;
+            Is_Initialized = true;
             // Is_Need_Move_Model is set so that the 3D model is posed from the loaded positions.
             Is_Need_Move_Model = true;
             Adaptor_Positions[0] = 27;
@@ -694,7 +694,7 @@ namespace WPFPriviRel
             // In this overload both flags are set only after the slider values have been assigned.
             // Any handler that runs during those assignments still sees the flags as they were
             // before the call.
-            Is_Initializing = true;
+            Is_Initialized = true;
             Is_Need_Move_Model = true;
 
             Music_State = State;

@@ -225,10 +225,10 @@ namespace WPFPriviRel
 
         /// <summary>
         /// Each joint handler below follows the same pattern. It rotates the 3D part when the model
-        /// is live. While initializing, it selects the organ. It stores the slider value as a byte
-        /// in Adaptor_Positions, sets Is_To_Write, and updates the number label. The model method,
-        /// the Adaptor_Positions slot and the sign of the offset differ from joint to joint, so
-        /// check each mapping before you copy it.
+        /// is live. Once the control is initialized, it selects the organ. It stores the slider
+        /// value as a byte in Adaptor_Positions, sets Is_To_Write, and updates the number label.
+        /// The model method, the Adaptor_Positions slot and the sign of the offset differ from
+        /// joint to joint.
         /// </summary>
         private void RightArmRotated(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
@@ -238,7 +238,7 @@ namespace WPFPriviRel
                 // slider at 100 with proof 90 rotates by +10.
                 this.Rotated_RightShoulder(this.RightArmSlider.Value - this.Proof_Positions[7]);
             }
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Shoulder_Right");
             }
@@ -265,7 +265,7 @@ namespace WPFPriviRel
                 this.Rotated_RightUpperArm(this.BackArmRightSlider.Value - this.Proof_Positions[14] - 70.0);
             }
             int rightArm = (int)this.BackArmRightSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Arm_Right");
             }
@@ -288,7 +288,7 @@ namespace WPFPriviRel
                 this.Rotated_RightHand(this.Proof_Positions[15] - this.RightHandSlider.Value);
             }
             int rightHand = (int)this.RightHandSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Hand_Right");
             }
@@ -309,7 +309,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftShoulder(this.Proof_Positions[6] - this.LeftArmSlider.Value);
             }
             int leftShoulder = (int)this.LeftArmSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Shoulder_Left");
             }
@@ -332,7 +332,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftUpperArm(this.BackArmLeftSlider.Value - this.Proof_Positions[12] + 70.0);
             }
             int leftArm = (int)this.BackArmLeftSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Arm_Left");
             }
@@ -353,7 +353,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftHand(this.Proof_Positions[13] - this.LeftHandSlider.Value);
             }
             int leftHand = (int)this.LeftHandSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Hand_Left");
             }
@@ -374,7 +374,7 @@ namespace WPFPriviRel
                 this.Rotated_RightBottom(this.Proof_Positions[10] - this.RightBottomSlider.Value);
             }
             int rightBottom = (int)this.RightBottomSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Bottom_Right");
             }
@@ -395,7 +395,7 @@ namespace WPFPriviRel
                 this.Rotated_RightThigh(this.RightThighSlider.Value - this.Proof_Positions[3]);
             }
             int rightTigh = (int)this.RightThighSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Thigh_Right");
             }
@@ -416,7 +416,7 @@ namespace WPFPriviRel
                 this.Rotated_RightLeg(this.RightLegSlider.Value - this.Proof_Positions[4]);
             }
             int rightLeg = (int)this.RightLegSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Leg_Right");
             }
@@ -437,7 +437,7 @@ namespace WPFPriviRel
                 this.Rotated_RightAnkle(this.Proof_Positions[5] - this.RightAnkleSlider.Value);
             }
             int rightAnkle = (int)this.RightAnkleSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Ankel_Right");
             }
@@ -458,7 +458,7 @@ namespace WPFPriviRel
                 this.Rotated_RightFoot(this.Proof_Positions[11] - this.RightFootSlider.Value);
             }
             int rightFoot = (int)this.RightFootSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Foot_Right");
             }
@@ -479,7 +479,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftBottom(this.Proof_Positions[8] - this.LeftBottomSlider.Value);
             }
             int leftBottom = (int)this.LeftBottomSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Bottom_Left");
             }
@@ -500,7 +500,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftThigh(this.Proof_Positions[0] - this.LeftThighSlider.Value);
             }
             int leftTigh = (int)this.LeftThighSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Thigh_Left");
             }
@@ -521,7 +521,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftLeg(this.Proof_Positions[1] - this.LeftLegSlider.Value);
             }
             int leftLeg = (int)this.LeftLegSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Leg_Left");
             }
@@ -542,7 +542,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftAnkle(this.LeftAnkleSlider.Value - this.Proof_Positions[2]);
             }
             int leftAnkle = (int)this.LeftAnkleSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Ankel_Left");
             }
@@ -563,7 +563,7 @@ namespace WPFPriviRel
                 this.Rotated_LeftFoot(this.Proof_Positions[9] - this.LeftFootSlider.Value);
             }
             int leftFoot = (int)this.LeftFootSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Foot_Left");
             }
@@ -584,7 +584,7 @@ namespace WPFPriviRel
                 this.Rotated_Head(this.Proof_Positions[16] - this.HeadSlider.Value);
             }
             int Head = (int)this.HeadSlider.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Head");
             }
@@ -931,8 +931,7 @@ namespace WPFPriviRel
         {
             if (this.Is_Move_Model && !Is_Free_Mode)
             {
-                int delta = e.Delta;
-                this.MoveModel(delta / 60);
+                this.MoveModel(e.Delta / 60);
             }
         }
 
@@ -962,7 +961,7 @@ namespace WPFPriviRel
                 this.Rotated_HeadPitch(this.Extra_Adaptor_Slider17.Value - this.Proof_Positions[17]);
             }
             int HeadLowerValue = (int)this.Extra_Adaptor_Slider17.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Head2");
             }
@@ -983,7 +982,7 @@ namespace WPFPriviRel
         private void Extra_Adaptor_Slider18_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             int red = (int)this.Extra_Adaptor_Slider18.Value;
-            if (this.Is_Initializing)
+            if (this.Is_Initialized)
             {
                 this.Select_Organ("Red");
             }

@@ -113,7 +113,7 @@ namespace WPFPriviRel {
 			// Saved before any later coloring, so the original brushes can be restored.
 			Save_All_Brushes();	// keeps all button colors
 
-			Is_Initializing = true;
+			Is_Initialized = true;
 
 			Continue_RadioButton.IsChecked = true;
 
@@ -180,7 +180,7 @@ namespace WPFPriviRel {
 		}
 
 		private bool Is_Need_Move_Model = false;
-		private bool Is_Initializing = false;
+		private bool Is_Initialized = false;
 
 		System.Collections.ObjectModel.Collection<System.Windows.Media.Brush> Model_Brush = new System.Collections.ObjectModel.Collection<System.Windows.Media.Brush>();
 
@@ -255,18 +255,11 @@ namespace WPFPriviRel {
 				if (Is_To_Write && iStream != null && Is_Connected && !stopping) {
 					Is_To_Write = false;
 
-					byte[] tempAdaptors = new byte[27];
-					tempAdaptors[0] = 27;
-					tempAdaptors[1] = 0x01;
-					for (int i = 2; i < tempAdaptors.Length; i++) {
-						tempAdaptors[i] = Adaptor_Positions[i];
-					}
-
                     // for encoding. the robot would accept only the encoded data.
-					byte[] IOAPs = UsbDataTransfer.DataToUSB(Adaptor_Positions);
+					byte[] USB_Data = UsbDataTransfer.DataToUSB(Adaptor_Positions);
 
 					try {
-						iStream.Write(IOAPs);	// transfer
+						iStream.Write(USB_Data);	// transfer
 					}
 					catch (Exception) {
 						// ReportProgress runs the handler on the UI thread. That handler sets

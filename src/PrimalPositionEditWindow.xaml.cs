@@ -25,7 +25,7 @@ namespace WPFPriviRel
         Matrix3D Default_Camera_Matrix;
 
         //用于内部判断
-        bool Is_Initializing = false;
+        bool Is_Initialized = false;
         /// <summary>
         /// These flags are static, so they are shared by every instance of this window. Each
         /// constructor resets the ones it depends on, so a window opened after a closed one starts
@@ -54,14 +54,14 @@ namespace WPFPriviRel
 
         /// <summary>
         /// Runs the final download of the chosen start pose. Its completion starts
-        /// backgroundworker2, which closes the window.
+        /// CloseWorker, which closes the window.
         /// </summary>
-        BackgroundWorker backgroundworker1 = new BackgroundWorker();
+        BackgroundWorker DownloadWorker = new BackgroundWorker();
         /// <summary>
         /// Waits briefly after the download and then closes the window from its completion handler
         /// on the UI thread.
         /// </summary>
-        BackgroundWorker backgroundworker2 = new BackgroundWorker();
+        BackgroundWorker CloseWorker = new BackgroundWorker();
         /// <summary>
         /// Started only by the connected constructor. It pushes Adaptor_Positions to the robot
         /// whenever a slider has set Is_To_Write.
@@ -189,10 +189,10 @@ namespace WPFPriviRel
             FreeModeWorker.DoWork += FreeModeWorker_DoWork;
             FreeModeWorker.RunWorkerCompleted += FreeModeWorker_RunWorkerCompleted;
 
-            backgroundworker1.DoWork += backgroundworker1_DoWork;
-            backgroundworker1.RunWorkerCompleted += backgroundworker1_RunWorkerCompleted;
-            backgroundworker2.DoWork += backgroundworker2_DoWork;
-            backgroundworker2.RunWorkerCompleted += backgroundworker2_RunWorkerCompleted;
+            DownloadWorker.DoWork += DownloadWorker_DoWork;
+            DownloadWorker.RunWorkerCompleted += DownloadWorker_RunWorkerCompleted;
+            CloseWorker.DoWork += CloseWorker_DoWork;
+            CloseWorker.RunWorkerCompleted += CloseWorker_RunWorkerCompleted;
 
             this.MouseRightButtonUp += MainWindow_MouseRightButtonUp;
             this.MouseLeftButtonUp += MainWindow_MouseLeftButtonUp;
@@ -291,7 +291,7 @@ namespace WPFPriviRel
 
             // Setting this only now keeps the two load passes above from highlighting parts. From
             // here on, every slider change also selects its part.
-            Is_Initializing = true;
+            Is_Initialized = true;
             //初始化调姿态
             Rotated_RightUpperArm(-70);
             Rotated_LeftUpperArm(70);
@@ -323,9 +323,9 @@ namespace WPFPriviRel
             this.Closing += PositionEditWindow_Closing;
             // Offline there is no device, so Confirm's download step has no work. Only the
             // completion chain that closes the window is wired.
-            backgroundworker1.RunWorkerCompleted += backgroundworker1_RunWorkerCompleted;
-            backgroundworker2.DoWork += backgroundworker2_DoWork;
-            backgroundworker2.RunWorkerCompleted += backgroundworker2_RunWorkerCompleted;
+            DownloadWorker.RunWorkerCompleted += DownloadWorker_RunWorkerCompleted;
+            CloseWorker.DoWork += CloseWorker_DoWork;
+            CloseWorker.RunWorkerCompleted += CloseWorker_RunWorkerCompleted;
 
             _proofpositions.CopyTo(Proof_Positions, 0);
             Is_To_Write = false;
@@ -363,7 +363,7 @@ namespace WPFPriviRel
             Last_Block = new TextBlock();
             Save_All_Brushes();
 
-            Is_Initializing = true;
+            Is_Initialized = true;
         }
 
         /// <summary>
@@ -395,23 +395,15 @@ namespace WPFPriviRel
                 if (Is_Conntinue && Is_To_Write == true && iStream != null && Is_Connected == true)
                 {
                     Is_To_Write = false;
-                    byte[] sendData = new byte[27];//要发送的数据
-                    sendData[0] = 0x1B;
-                    sendData[1] = 0x01;
-                    for (int i = 2; i < sendData.Length; i++)
-                    {
-                        sendData[i] = Adaptor_Positions[i];
-
-                    }
                     // The whole 27-byte Adaptor_Positions frame is wrapped for USB, including the
                     // trailing byte 26.
-                    byte[] tempData = UsbDataTransfer.DataToUSB(Adaptor_Positions);
+                    byte[] USB_Data = UsbDataTransfer.DataToUSB(Adaptor_Positions);
                     try
                     {
-                        iStream.Write(tempData);
+                        iStream.Write(USB_Data);
 
                     }
-                    catch (Exception e1)
+                    catch (Exception)
                     {
                         // ReportProgress runs PositionWorker_ProgressChanged on the UI thread,
                         // which closes the window. The loop keeps running until Is_Conntinue goes
@@ -514,7 +506,7 @@ namespace WPFPriviRel
         private void FreeModeWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             byte[] sendData = new byte[2];//要发送的数据
-            byte[] tempData1;
+            byte[] USB_Data;
             Collection<byte> checkdata = new Collection<byte>(); //回读数据存储
             int count = 0;
             int timeout = -1; //等待时长
@@ -533,8 +525,8 @@ namespace WPFPriviRel
                             case 1:
                                 sendData[0] = 0x02;
                                 sendData[1] = 0x08;
-                                tempData1 = UsbDataTransfer.DataToUSB(sendData);
-                                iStream.Write(tempData1);
+                                USB_Data = UsbDataTransfer.DataToUSB(sendData);
+                                iStream.Write(USB_Data);
                                 FreeCmd = -1;
                                 break;
                             // 0x02 0x0A asks for the current pose. The state then moves to 4 to
@@ -542,8 +534,8 @@ namespace WPFPriviRel
                             case 2:
                                 sendData[0] = 0x02;
                                 sendData[1] = 0x0A;
-                                tempData1 = UsbDataTransfer.DataToUSB(sendData);
-                                iStream.Write(tempData1);
+                                USB_Data = UsbDataTransfer.DataToUSB(sendData);
+                                iStream.Write(USB_Data);
                                 FreeCmd = 4;
                                 break;
                             // 0x02 0x09 is sent after the read-back pose has been applied.
@@ -552,8 +544,8 @@ namespace WPFPriviRel
                             case 3:
                                 sendData[0] = 0x02;
                                 sendData[1] = 0x09;
-                                tempData1 = UsbDataTransfer.DataToUSB(sendData);
-                                iStream.Write(tempData1);
+                                USB_Data = UsbDataTransfer.DataToUSB(sendData);
+                                iStream.Write(USB_Data);
                                 FreeCmd = -1;
                                 Is_Free_Mode = false;
                                 FreeModeWorker.ReportProgress(4);
@@ -565,10 +557,10 @@ namespace WPFPriviRel
                                 timeout = 0;
                                 timenumber = 0;
                                 System.Threading.Thread.Sleep(50);
-                                byte[] resave4 = new byte[64];
+                                byte[] Report = new byte[64];
                                 try
                                 {
-                                    iStream.Read(resave4, 0, 64);
+                                    iStream.Read(Report, 0, 64);
                                 }
                                 catch (Exception)
                                 {
@@ -576,18 +568,18 @@ namespace WPFPriviRel
                                     break;
                                 }
 
-                                byte[] tempData4 = UsbDataTransfer.USBToData(resave4);
+                                byte[] Read_Data = UsbDataTransfer.USBToData(Report);
 
                                 // Only a 26-byte decoded reply is accepted: 2 header bytes and 24
                                 // channels. Any other length leaves FreeCmd at 4, so the loop
                                 // keeps reading until a full pose arrives.
-                                if (tempData4.Length == 26)
+                                if (Read_Data.Length == 26)
                                 {
                                     Is_Read = true;
                                     Error = true;
                                     //转数据
                                     outputData = new byte[24];
-                                    tempData4.Skip(2).ToArray().CopyTo(outputData, 0);
+                                    Read_Data.Skip(2).ToArray().CopyTo(outputData, 0);
                                     // Is_Read is always true at this point, so this always reports
                                     // 1.
                                     FreeModeWorker.ReportProgress(Is_Read ? 1 : 2);
@@ -615,7 +607,7 @@ namespace WPFPriviRel
             {
                 Rotated_RightShoulder(RightArmSlider.Value - Proof_Positions[7]);
             }
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Shoulder_Right");
             }
@@ -638,7 +630,7 @@ namespace WPFPriviRel
                 Rotated_RightUpperArm(BackArmRightSlider.Value - Proof_Positions[14] - 70);
             }
             int p = (int)BackArmRightSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Arm_Right");
             }
@@ -660,7 +652,7 @@ namespace WPFPriviRel
                 Rotated_RightHand(Proof_Positions[15] - RightHandSlider.Value);
             }
             int p = (int)RightHandSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Hand_Right");
             }
@@ -683,7 +675,7 @@ namespace WPFPriviRel
                 Rotated_LeftShoulder(LeftArmSlider.Value - Proof_Positions[6]);
             }
             int p = (int)LeftArmSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Shoulder_Left");
             }
@@ -703,7 +695,7 @@ namespace WPFPriviRel
                 Rotated_LeftUpperArm(BackArmLeftSlider.Value - Proof_Positions[12] + 70);
             }
             int p = (int)BackArmLeftSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Arm_Left");
             }
@@ -726,7 +718,7 @@ namespace WPFPriviRel
                 Rotated_LeftHand(Proof_Positions[13] - LeftHandSlider.Value);
             }
             int p = (int)LeftHandSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Hand_Left");
             }
@@ -748,7 +740,7 @@ namespace WPFPriviRel
                 Rotated_RightBottom(Proof_Positions[10] - RightBottomSlider.Value);
             }
             int p = (int)RightBottomSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Bottom_Right");
             }
@@ -771,7 +763,7 @@ namespace WPFPriviRel
                 Rotated_RightThigh(RightThighSlider.Value - Proof_Positions[3]);
             }
             int p = (int)RightThighSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Thigh_Right");
             }
@@ -793,7 +785,7 @@ namespace WPFPriviRel
                 Rotated_RightLeg(Proof_Positions[4] - RightLegSlider.Value);
             }
             int p = (int)RightLegSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Leg_Right");
             }
@@ -816,7 +808,7 @@ namespace WPFPriviRel
                 Rotated_RightAnkle(Proof_Positions[5] - RightAnkleSlider.Value);
             }
             int p = (int)RightAnkleSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Ankel_Right");
             }
@@ -838,7 +830,7 @@ namespace WPFPriviRel
                 Rotated_RightFoot(Proof_Positions[11] - RightFootSlider.Value);
             }
             int p = (int)RightFootSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Foot_Right");
             }
@@ -861,7 +853,7 @@ namespace WPFPriviRel
                 Rotated_LeftBottom(Proof_Positions[8] - LeftBottomSlider.Value);
             }
             int p = (int)LeftBottomSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Bottom_Left");
             }
@@ -884,7 +876,7 @@ namespace WPFPriviRel
                 Rotated_LeftThigh(Proof_Positions[0] - LeftThighSlider.Value);
             }
             int p = (int)LeftThighSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Thigh_Left");
             }
@@ -906,7 +898,7 @@ namespace WPFPriviRel
                 Rotated_LeftLeg(Proof_Positions[1] - LeftLegSlider.Value);
             }
             int p = (int)LeftLegSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Leg_Left");
             }
@@ -928,7 +920,7 @@ namespace WPFPriviRel
                 Rotated_LeftAnkle(Proof_Positions[2] - LeftAnkleSlider.Value);
             }
             int p = (int)LeftAnkleSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Ankel_Left");
             }
@@ -951,7 +943,7 @@ namespace WPFPriviRel
                 Rotated_LeftFoot(Proof_Positions[9] - LeftFootSlider.Value);
             }
             int p = (int)LeftFootSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Foot_Left");
             }
@@ -973,7 +965,7 @@ namespace WPFPriviRel
                 Rotated_Head(HeadSlider.Value - Proof_Positions[16]);
             }
             int p = (int)HeadSlider.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Head");
             }
@@ -1108,18 +1100,18 @@ namespace WPFPriviRel
                 this.Downloaded_Primal_Positions[i] = OutputData[i + 2];
             }
 
-            // Disabling the window keeps the user from changing sliders or clicking again while
-            // the download is in progress.
-            backgroundworker1.RunWorkerAsync();
+            DownloadWorker.RunWorkerAsync();
 
             this.TitleText.Text = "下载中，请稍候";
+            // Disabling the window keeps the user from changing sliders or clicking again while
+            // the download is in progress.
             this.IsEnabled = false;
         }
 
         /// <summary>
         /// 线程1,用于主动下载动作姿态
         /// </summary>
-        private void backgroundworker1_DoWork(object sender, DoWorkEventArgs e)
+        private void DownloadWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Runs on a worker thread and reads only OutputData, which was filled before the
             // worker started. A write error ends the worker and reaches its completion handler.
@@ -1130,7 +1122,7 @@ namespace WPFPriviRel
         /// <summary>
         /// 线程2执行完成退出窗体
         /// </summary>
-        private void backgroundworker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void CloseWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Runs on the UI thread, which is why the close happens here rather than inside
             // DoWork.
@@ -1139,11 +1131,9 @@ namespace WPFPriviRel
         /// <summary>
         /// 线程2，等待后关闭窗体
         /// </summary>
-        private void backgroundworker2_DoWork(object sender, DoWorkEventArgs e)
+        private void CloseWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            bool Is_Close_OK = false;
             System.Threading.Thread.Sleep(50);
-            Is_Close_OK = true;
         }
 
         //取消
@@ -1168,11 +1158,10 @@ namespace WPFPriviRel
             // The wheel does nothing until a part has been selected or a slider changed.
             if (Is_Move_Model)
             {
-                int p = e.Delta;
                 // One standard wheel notch is 120, so each notch moves the slider by one step.
                 // Example: a delta of 240 gives 2. Integer division drops partial notches, so a
                 // delta of 60 moves nothing.
-                MoveModel(p / 120);
+                MoveModel(e.Delta / 120);
             }
         }
 
@@ -1195,13 +1184,13 @@ namespace WPFPriviRel
             myCam.Position = new Point3D(0, 0, 680);
             myCam.LookDirection = new Vector3D(0, 0, -1);
         }
-        private void backgroundworker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void DownloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 
         {
             // A failed confirm write closes the window as failed, not as a finished download.
             IsError = e.Error != null;
 
-            this.backgroundworker2.RunWorkerAsync();
+            this.CloseWorker.RunWorkerAsync();
 
         }
         /// <summary>
@@ -1214,7 +1203,7 @@ namespace WPFPriviRel
                 Rotated_HeadPitch(Extra_Adaptor_Slider17.Value - Proof_Positions[17]);
             }
             int p = (int)Extra_Adaptor_Slider17.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Head2");
             }
@@ -1234,7 +1223,7 @@ namespace WPFPriviRel
         private void Extra_Adaptor_Slider18_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             int p = (int)Extra_Adaptor_Slider18.Value;
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Red");
             }
@@ -1255,7 +1244,7 @@ namespace WPFPriviRel
         /// </summary>
         private void Extra_Adaptor_Slider19_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Green");
             }
@@ -1270,7 +1259,7 @@ namespace WPFPriviRel
         /// </summary>
         private void Extra_Adaptor_Slider20_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (Is_Initializing == true)
+            if (Is_Initialized == true)
             {
                 Select_Organ("Blue");
             }
@@ -2910,7 +2899,7 @@ namespace WPFPriviRel
         /// to 250. Most parts subtract, so wheeling up lowers the value. HandLeft adds, so its
         /// direction is the reverse. Example: 100 and one notch up gives 99, or 101 for HandLeft.
         /// </summary>
-        private void MoveModel(int CursorPos)
+        private void MoveModel(int WheelSteps)
         {
 
 
@@ -2918,7 +2907,7 @@ namespace WPFPriviRel
             double Old_Value;
             if (MovingModel == "LegRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightLegSlider.Value;
                 // Clamping here keeps the value inside 0 to 250, so the handler's byte cast never
                 // wraps.
@@ -2932,7 +2921,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ThighRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightThighSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightThighSlider.Value = Old_Value - Value;
@@ -2944,7 +2933,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "FootRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightFootSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightFootSlider.Value = Old_Value - Value;
@@ -2956,7 +2945,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "HandLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftHandSlider.Value;
                 if (Old_Value + Value <= 250 && Old_Value + Value >= 0)
                     LeftHandSlider.Value = Old_Value + Value;
@@ -2970,7 +2959,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ThighLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftThighSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftThighSlider.Value = Old_Value - Value;
@@ -2982,7 +2971,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ArmLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = BackArmLeftSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     BackArmLeftSlider.Value = Old_Value - Value;
@@ -2994,7 +2983,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "FootLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftFootSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftFootSlider.Value = Old_Value - Value;
@@ -3006,7 +2995,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ArmRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = BackArmRightSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     BackArmRightSlider.Value = Old_Value - Value;
@@ -3018,7 +3007,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ShoulderLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftArmSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftArmSlider.Value = Old_Value - Value;
@@ -3030,7 +3019,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "AnkelRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightAnkleSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightAnkleSlider.Value = Old_Value - Value;
@@ -3042,7 +3031,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "AnkelLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftAnkleSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftAnkleSlider.Value = Old_Value - Value;
@@ -3054,7 +3043,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "BottomLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftBottomSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftBottomSlider.Value = Old_Value - Value;
@@ -3068,7 +3057,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "ShoulderRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightArmSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightArmSlider.Value = Old_Value - Value;
@@ -3083,7 +3072,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "BottomRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightBottomSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightBottomSlider.Value = Old_Value - Value;
@@ -3095,7 +3084,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "LegLeft")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = LeftLegSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     LeftLegSlider.Value = Old_Value - Value;
@@ -3108,7 +3097,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "HandRight")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = RightHandSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     RightHandSlider.Value = Old_Value - Value;
@@ -3120,7 +3109,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "Head")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = HeadSlider.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     HeadSlider.Value = Old_Value - Value;
@@ -3132,7 +3121,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "Head2")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = Extra_Adaptor_Slider17.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     Extra_Adaptor_Slider17.Value = Old_Value - Value;
@@ -3144,7 +3133,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "Red")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = Extra_Adaptor_Slider18.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     Extra_Adaptor_Slider18.Value = Old_Value - Value;
@@ -3156,7 +3145,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "Green")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = Extra_Adaptor_Slider19.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     Extra_Adaptor_Slider19.Value = Old_Value - Value;
@@ -3170,7 +3159,7 @@ namespace WPFPriviRel
 
             else if (MovingModel == "Blue")
             {
-                Value = CursorPos;
+                Value = WheelSteps;
                 Old_Value = Extra_Adaptor_Slider20.Value;
                 if (Old_Value - Value <= 250 && Old_Value - Value >= 0)
                     Extra_Adaptor_Slider20.Value = Old_Value - Value;
