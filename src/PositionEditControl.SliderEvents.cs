@@ -773,7 +773,7 @@ namespace WPFPriviRel
             PositionValues[21] = this.Extra_Adaptor_Slider21.Value - this.Proof_Positions[21];
             PositionValues[22] = this.Extra_Adaptor_Slider22.Value - this.Proof_Positions[22];
             PositionValues[23] = this.Extra_Adaptor_Slider23.Value - this.Proof_Positions[23];
-            this.OnExitEvent(new PositionEditControl.ExitEventArgs(1, PositionValues, (int)this.SpeedSlider.Value, (int)this.TimeSlider.Value, this.Music_State, this.Music_Bit));
+            this.OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_OK, PositionValues, (int)this.SpeedSlider.Value, (int)this.TimeSlider.Value, this.Music_State, this.Music_Bit));
         }
 
         /// <summary>
@@ -813,7 +813,7 @@ namespace WPFPriviRel
             PositionValues[21] = this.Extra_Adaptor_Slider21.Value - this.Proof_Positions[21];
             PositionValues[22] = this.Extra_Adaptor_Slider22.Value - this.Proof_Positions[22];
             PositionValues[23] = this.Extra_Adaptor_Slider23.Value - this.Proof_Positions[23];
-            this.OnExitEvent(new PositionEditControl.ExitEventArgs(2, PositionValues, (int)this.SpeedSlider.Value, (int)this.TimeSlider.Value, this.Music_State, this.Music_Bit));
+            this.OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_CANCEL, PositionValues, (int)this.SpeedSlider.Value, (int)this.TimeSlider.Value, this.Music_State, this.Music_Bit));
         }
 
         /// <summary>

@@ -156,17 +156,13 @@ namespace WPFPriviRel {
 				Positions = new double[24];
 			}
 
-			public ExitEventArgs(int type, double[] positions, int speed, int delay, int music_State, int music_Number) {
-				Type = type;
+			public ExitEventArgs(BUTTON_RESULT type, double[] positions, int speed, int delay, int music_State, int music_Number) {
+				Type = (int)type;
 				Positions = positions;
 				Speed = speed;
 				Delay = delay;
 				Music_State = music_State;
 				Music_Number = music_Number;
-			}
-
-			public ExitEventArgs(BUTTON_RESULT type, double[] positions, int speed, int delay, int music_State, int music_Number)
-				: this((int)type, positions, speed, delay, music_State, music_Number) {
 			}
 		}
 
