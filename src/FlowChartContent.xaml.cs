@@ -612,7 +612,7 @@ namespace WPFPriviRel
             for (int j = 0; j < 24; j++)
                 Positions[j] = Proof_Positions[j] + AR.Position[j];
             PositionEditControl Editor = Show_Editor();
-            if (iStream != null && isWorking)
+            if (iStream != null && Is_USB_Live_Mode)
                 Editor.open(iStream, Positions, true, Proof_Positions, AR.Item_Speed, AR.Item_Delay, AR.Item_Music_State, AR.Item_Music_Number);
             else
                 Editor.open(Positions, Proof_Positions, AR.Item_Speed, AR.Item_Delay, AR.Item_Music_State, AR.Item_Music_Number);
@@ -1070,8 +1070,8 @@ namespace WPFPriviRel
         //USB实时模式开关
         private void USBModeImg_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            isWorking = !isWorking;
-            USBModeImg.Opacity = isWorking ? 1 : 0.4;
+            Is_USB_Live_Mode = !Is_USB_Live_Mode;
+            USBModeImg.Opacity = Is_USB_Live_Mode ? 1 : 0.4;
         }
         #endregion
 
@@ -1090,18 +1090,17 @@ namespace WPFPriviRel
             //下载数据传输
             PosData[] Data_Array = new PosData[0];
             Collection<PosData> Data_Array_Collection = new Collection<PosData>();
-            int m = 0;
+            int Task_Limit = 0;
             foreach (int k in Works.Keys)
             {
-                if (m < k)
-                    m = k;
+                if (Task_Limit < k)
+                    Task_Limit = k;
             }
-            // m is one past the highest saved key, but at least 25. Keys {3, 40} give m = 41, and
-            // keys {2} give m = 25. Start blocks with keys at or above m are not visited.
-            m++;
-            if (m < 25)
-                m = 25;//在下载的时候把任务基本数补足到25个，这样可以防止下载的比较杂乱
-            for (int i = 0; i < m; i++)
+            // Task_Limit is one past the highest saved task number, and at least 25.
+            Task_Limit++;
+            if (Task_Limit < 25)
+                Task_Limit = 25;//在下载的时候把任务基本数补足到25个，这样可以防止下载的比较杂乱
+            for (int i = 0; i < Task_Limit; i++)
             {
                 if (!Start_AR.ContainsKey(i))
                     continue;
@@ -1110,7 +1109,6 @@ namespace WPFPriviRel
                     if (Start_AR[i].Item_Connected == true)
                     {
                         Head_Num = Start_AR[i].Item_Belonged;
-                        ActionRectangle ARNow = Start_AR[i];
                         PosData Head = new PosData();
                         Head.number = Head_Num;
                         Head.Speed = Start_AR[i].Item_Speed;
@@ -1124,146 +1122,147 @@ namespace WPFPriviRel
                             Head.Pos[j] = (int)Start_AR[i].Position[j];
                         }
                         Data_Array_Collection.Add(Head);
-                        Connector Ct = ARNow._connect_to;
-                        bool con = true;
-                        while (con)
+                        Connector Ct = Start_AR[i]._connect_to;
+                        bool Has_Next = true;
+                        while (Has_Next)
                         {
                             // Connection types 1 and 4 lead to a single pose, and types 2 and 3
                             // lead to a loop block. The walk stops once the current block has no
                             // child connected after it.
                             if (Ct.ConnectionType == 1 || Ct.ConnectionType == 4)
                             {
-                                ActionRectangle Items = Ct.Child as ActionRectangle;
+                                ActionRectangle Pose = Ct.Child as ActionRectangle;
                                 PosData Pos_Data = new PosData();
                                 Pos_Data.number = Head_Num;
-                                Pos_Data.Speed = Items.Item_Speed;
-                                Pos_Data.Delay = Items.Item_Delay;
-                                Pos_Data.Music_State = Items.Item_Music_State;
-                                Pos_Data.Music_Number = Items.Item_Music_Number;
+                                Pos_Data.Speed = Pose.Item_Speed;
+                                Pos_Data.Delay = Pose.Item_Delay;
+                                Pos_Data.Music_State = Pose.Item_Music_State;
+                                Pos_Data.Music_Number = Pose.Item_Music_Number;
                                 Pos_Data.Pos = new int[24];
                                 for (int j = 0; j < 24; j++)
                                 {
-                                    Pos_Data.Pos[j] = (int)Items.Position[j];
+                                    Pos_Data.Pos[j] = (int)Pose.Position[j];
                                 }
                                 // A pose that is not set is left out of the download. Its outgoing
                                 // connector is still followed, so later poses in the chain are
                                 // reached.
-                                if (Items._Is_Seted == true)
+                                if (Pose._Is_Seted == true)
                                 {
                                     Data_Array_Collection.Add(Pos_Data);
                                 }
-                                if (Items._connect_to.Child == null)
-                                    con = false;
+                                if (Pose._connect_to.Child == null)
+                                    Has_Next = false;
                                 else
                                 {
-                                    Ct = Items._connect_to;
+                                    Ct = Pose._connect_to;
                                 }
 
                             }
                             else if (Ct.ConnectionType == 2 || Ct.ConnectionType == 3)
                             {
-                                LoopItemVerLabView Lives = Ct.Child as LoopItemVerLabView;
+                                LoopItemVerLabView Loop = Ct.Child as LoopItemVerLabView;
                                 {
                                     //进入循环体模式
-                                    int t = 0;
-                                    foreach (ActionRectangle tt in Lives.PosesinLoop)
+                                    int Set_Count = 0;
+                                    foreach (ActionRectangle Loop_Pose in Loop.PosesinLoop)
                                     {
-                                        if (tt != null)
+                                        if (Loop_Pose != null)
                                         {
-                                            if (tt._Is_Seted == true)
-                                                t++;
+                                            if (Loop_Pose._Is_Seted == true)
+                                                Set_Count++;
                                         }
                                     }
                                     // A loop with fewer than two set poses, or whose count is not
                                     // set, is skipped whole, and the walk moves on to whatever
                                     // follows it. A start and an end marker need at least two
                                     // records.
-                                    if (t < 2 || Lives.Loop_Seted != true)
+                                    if (Set_Count < 2 || Loop.Loop_Seted != true)
                                     {
-                                        if (Lives._connect_to.Child == null)
-                                            con = false;
+                                        if (Loop._connect_to.Child == null)
+                                            Has_Next = false;
                                         else
                                         {
-                                            Ct = Lives._connect_to;
+                                            Ct = Loop._connect_to;
                                         }
                                         continue;
                                     }
-                                    int loop_time = Lives.Loop_Number;
-                                    // A loop is emitted from its t set poses in slot order: the
-                                    // first is flagged as loop start, the next t-2 are middle
-                                    // poses, and the last is flagged as loop end. Poses that are
-                                    // not set are left out. Every record carries Loop_Time.
-                                    ActionRectangle[] Set_Poses = Lives.PosesinLoop.Where(AR => AR != null && AR._Is_Seted == true).ToArray();
-                                    if (Lives.PosesinLoop.Length > 1)
+                                    int loop_time = Loop.Loop_Number;
+                                    // A loop is emitted from its Set_Count set poses in slot
+                                    // order: the first is flagged as loop start, the next
+                                    // Set_Count-2 are middle poses, and the last is flagged as
+                                    // loop end. Poses that are not set are left out. Every
+                                    // record carries Loop_Time.
+                                    ActionRectangle[] Set_Poses = Loop.PosesinLoop.Where(AR => AR != null && AR._Is_Seted == true).ToArray();
+                                    if (Loop.PosesinLoop.Length > 1)
                                     {
-                                        ActionRectangle Items = Set_Poses[0];
+                                        ActionRectangle Pose = Set_Poses[0];
                                         PosData Pos_Data = new PosData();
                                         Pos_Data.number = Head_Num;
-                                        Pos_Data.Speed = Items.Item_Speed;
-                                        Pos_Data.Delay = Items.Item_Delay;
-                                        Pos_Data.Music_State = Items.Item_Music_State;
-                                        Pos_Data.Music_Number = Items.Item_Music_Number;
+                                        Pos_Data.Speed = Pose.Item_Speed;
+                                        Pos_Data.Delay = Pose.Item_Delay;
+                                        Pos_Data.Music_State = Pose.Item_Music_State;
+                                        Pos_Data.Music_Number = Pose.Item_Music_Number;
                                         Pos_Data.Pos = new int[24];
 
                                         Pos_Data.Loop_Time = loop_time;
                                         Pos_Data.Is_Loop_Start = true;
                                         for (int j = 0; j < 24; j++)
                                         {
-                                            Pos_Data.Pos[j] = (int)Items.Position[j];
+                                            Pos_Data.Pos[j] = (int)Pose.Position[j];
                                         }
-                                        if (Items._Is_Seted == true)
+                                        if (Pose._Is_Seted == true)
                                         {
                                             Data_Array_Collection.Add(Pos_Data);
                                         }
                                     }
 
-                                    for (int h = 1; h < t - 1; h++)
+                                    for (int h = 1; h < Set_Count - 1; h++)
                                     {
-                                        ActionRectangle Items = Set_Poses[h];
+                                        ActionRectangle Pose = Set_Poses[h];
                                         PosData Pos_Data = new PosData();
                                         Pos_Data.number = Head_Num;
-                                        Pos_Data.Speed = Items.Item_Speed;
-                                        Pos_Data.Delay = Items.Item_Delay;
-                                        Pos_Data.Music_State = Items.Item_Music_State;
-                                        Pos_Data.Music_Number = Items.Item_Music_Number;
+                                        Pos_Data.Speed = Pose.Item_Speed;
+                                        Pos_Data.Delay = Pose.Item_Delay;
+                                        Pos_Data.Music_State = Pose.Item_Music_State;
+                                        Pos_Data.Music_Number = Pose.Item_Music_Number;
                                         Pos_Data.Pos = new int[24];
 
                                         Pos_Data.Loop_Time = loop_time;
 
                                         for (int j = 0; j < 24; j++)
                                         {
-                                            Pos_Data.Pos[j] = (int)Items.Position[j];
+                                            Pos_Data.Pos[j] = (int)Pose.Position[j];
                                         }
-                                        if (Items._Is_Seted == true)
+                                        if (Pose._Is_Seted == true)
                                         {
                                             Data_Array_Collection.Add(Pos_Data);
                                         }
                                     }
 
-                                    ActionRectangle Items1 = Set_Poses[t - 1];
-                                    PosData Pos_Data1 = new PosData();
-                                    Pos_Data1.Is_Loop_End = true;
-                                    Pos_Data1.number = Head_Num;
-                                    Pos_Data1.Speed = Items1.Item_Speed;
-                                    Pos_Data1.Delay = Items1.Item_Delay;
-                                    Pos_Data1.Music_State = Items1.Item_Music_State;
-                                    Pos_Data1.Music_Number = Items1.Item_Music_Number;
-                                    Pos_Data1.Pos = new int[24];
-                                    Pos_Data1.Loop_Time = loop_time;
+                                    ActionRectangle End_Pose = Set_Poses[Set_Count - 1];
+                                    PosData End_Data = new PosData();
+                                    End_Data.Is_Loop_End = true;
+                                    End_Data.number = Head_Num;
+                                    End_Data.Speed = End_Pose.Item_Speed;
+                                    End_Data.Delay = End_Pose.Item_Delay;
+                                    End_Data.Music_State = End_Pose.Item_Music_State;
+                                    End_Data.Music_Number = End_Pose.Item_Music_Number;
+                                    End_Data.Pos = new int[24];
+                                    End_Data.Loop_Time = loop_time;
                                     for (int j = 0; j < 24; j++)
                                     {
-                                        Pos_Data1.Pos[j] = (int)Items1.Position[j];
+                                        End_Data.Pos[j] = (int)End_Pose.Position[j];
                                     }
-                                    if (Items1._Is_Seted == true)
+                                    if (End_Pose._Is_Seted == true)
                                     {
-                                        Data_Array_Collection.Add(Pos_Data1);
+                                        Data_Array_Collection.Add(End_Data);
                                     }
 
-                                    if (Lives._connect_to.Child == null)
-                                        con = false;
+                                    if (Loop._connect_to.Child == null)
+                                        Has_Next = false;
                                     else
                                     {
-                                        Ct = Lives._connect_to;
+                                        Ct = Loop._connect_to;
                                     }
                                 }
                             }
@@ -1282,9 +1281,9 @@ namespace WPFPriviRel
             }
 
             // The dialog is modal. If no start block is connected, it receives an empty array.
-            DownloadWindow Down_Data1 = new DownloadWindow(iStream, Proof_Positions, Data_Array, NameDict);
-            Down_Data1.ShowDialog();
-            if (Down_Data1.IsError)
+            DownloadWindow Download = new DownloadWindow(iStream, Proof_Positions, Data_Array, NameDict);
+            Download.ShowDialog();
+            if (Download.IsError)
                 Lost_Device();
         }
     }

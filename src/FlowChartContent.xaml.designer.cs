@@ -17,7 +17,7 @@ namespace WPFPriviRel {
     /// FlowChartContent
     /// </summary>
     public partial class FlowChartContent : System.Windows.Window, System.Windows.Markup.IComponentConnector {
-        private static bool isWorking = true;
+        private static bool Is_USB_Live_Mode = true;
         private static bool Is_Connected = false;
         private static double[] Data = new double[100];
         private static double[] Default_Positions = new double[24];
