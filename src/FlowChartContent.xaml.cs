@@ -413,7 +413,7 @@ namespace WPFPriviRel
         }
 
         /// <summary>
-        /// 找到鼠标下属于类型T或直接放在编辑器上的元素
+        /// 从Source沿可视树（不是Visual时沿逻辑树）向上，找到第一个满足Match的元素
         /// </summary>
         private DependencyObject Find_Up(object Source, Func<DependencyObject, bool> Match)
         {

@@ -80,9 +80,9 @@ namespace WPFPriviRel {
          LastSlider[17] = p;
          }
       /// <summary>
-      /// Turns the lower-body parts listed below about the Z axis through (-34, 218.193, 0). No
-      /// other joint is reset first, so this method must be called with all joints that depend on
-      /// it already at 0, as the callers here do.
+      /// Turns the lower-body parts listed below about the Z axis through (-34, 218.193, 0). It is
+      /// the outermost joint of the right leg, so no other joint moves its pivot and nothing is
+      /// reset first. The inner joints (slots 3, 4, 5 and 11) reset it to 0 around their turns.
       /// </summary>
       private void Rotated_RightBottom(double p)
          {
@@ -148,7 +148,7 @@ namespace WPFPriviRel {
             double RightThighLast = LastSlider[3];
             double RightLegLast = LastSlider[4];
             double RightAnkleLast = LastSlider[5];
-            // These resets run in the order shown. Each one may itself reset and restore further
+            // Keep these resets in this order. Each one may itself reset and restore further
             // joints, so changing the order changes which pivots are still valid when each
             // rotation runs.
             Rotated_RightBottom(0);
@@ -280,9 +280,9 @@ namespace WPFPriviRel {
          LastSlider[5] = p;
          }
       /// <summary>
-      /// Turns the shoulderl, arml and handl parts about X through (0, 298.693, -33.174). This
-      /// method resets no other joint, so it relies on its callers having zeroed any joint that
-      /// sits above it.
+      /// Turns the shoulderl, arml and handl parts about X through (0, 298.693, -33.174). It is
+      /// the outermost joint of the left arm, so nothing is reset first. Slots 12 and 13 reset
+      /// it to 0 around their turns.
       /// </summary>
       private void Rotated_LeftShoulder(double p)
          {
@@ -403,7 +403,7 @@ namespace WPFPriviRel {
          }
       /// <summary>
       /// Turns only the footl parts about Z through (22, 25.032, 0). Slots 2, 8, 0 and 1 are all
-      /// set to 0 first, so that no X-axis leg rotation is baked into the feet while they turn.
+      /// set to 0 first, so that no other leg rotation is baked into the feet while they turn.
       /// </summary>
       private void Rotated_LeftFoot(double p)
          {

@@ -576,8 +576,8 @@ namespace WPFPriviRel
         //Dynamically changing the LED color with the values of the corresponding sliders
         void ChangeLEDColor()
         {
-            // The casts truncate the slider values; the sliders are clamped to 250 by MoveModel,
-            // so each channel stays inside a byte.
+            // The casts truncate the slider values; the LED sliders have a maximum of 250, so
+            // each channel stays inside a byte.
             byte LED00_Red = (byte)Extra_Adaptor_Slider18.Value;
             byte LED00_Green = (byte)Extra_Adaptor_Slider19.Value;
             byte LED00_Blue = (byte)Extra_Adaptor_Slider20.Value;
@@ -599,7 +599,7 @@ namespace WPFPriviRel
     
         }
 
-        //This method resets the color of all ModelVisual3D to their default colors
+        //This method resets the color of all ModelVisual3D to their default colors, and the LED parts to the LED sliders' colour
         void Reset_All_Brushes()
         {
             // Before the default brushes are saved there is nothing to restore, so the models are

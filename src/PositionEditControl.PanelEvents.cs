@@ -201,7 +201,7 @@ namespace WPFPriviRel
         private void LockChecked(object sender, RoutedEventArgs e)
         {
             // The lock's index comes from its control name after the four-character prefix, so a
-            // toggle named "Lock7" drives Lockers[7] and the seventh case below. Any toggle wired
+            // toggle named "Lock7" drives Lockers[7] and case 7 below. Any toggle wired
             // here must follow that "Lock<number>" naming, or int.Parse throws.
             ToggleButton toggle = sender as ToggleButton;
             int index = int.Parse(toggle.Name.Substring(4));
@@ -212,10 +212,10 @@ namespace WPFPriviRel
                 locked = toggle.IsChecked.Value;
 
             // Lockers holds 0x01 for a checked lock and 0x00 otherwise. Its index matches the
-            // joint order used by Proof_Positions and by the temp arrays below.
+            // joint order used by Proof_Positions and by the offset arrays of the free-mode
+            // buttons.
             Lockers[index] = locked ? (byte)0x01 : (byte)0x00;
-            // A checked lock enables its slider and an unchecked one disables it. An index with no
-            // case here, such as 24 or above, still writes Lockers but touches no slider.
+            // A checked lock enables its slider and an unchecked one disables it.
             switch (index)
             {
                 case 0:
@@ -393,7 +393,7 @@ namespace WPFPriviRel
             Extra_Adaptor_Slider22.IsEnabled = true;
             Extra_Adaptor_Slider23.IsEnabled = true;
 
-            // Only Lock0 to Lock20 are hidden and reset here.
+            // Lock0 to Lock20 are hidden here; there are no locks for 21 to 23.
             Lock0.Visibility = Visibility.Collapsed;
             Lock1.Visibility = Visibility.Collapsed;
             Lock2.Visibility = Visibility.Collapsed;

@@ -509,9 +509,8 @@ namespace WPFPriviRel
             stopping = true;
 
             ChangeLEDColor();
-            // MovingModel is cleared only after ChangeLEDColor. Every step above runs while it
-            // still holds the previous selection, and afterwards no part is current until
-            // Select_Organ runs again.
+            // MovingModel is cleared last, after the slider handlers above have set it, so the
+            // editor opens with no part selected.
             MovingModel = "";
 
             
@@ -633,8 +632,8 @@ namespace WPFPriviRel
             Is_To_Write = false;
             Is_Connected = true;
             Is_Conntinue = true;
-            // The proof positions are copied before anything else, so later steps see the caller's
-            // values and not the defaults from the parameterless open.
+            // The proof positions are copied before any slider is set, so later steps see the
+            // caller's values and not the defaults from the parameterless open.
             _proofpositions.CopyTo(Proof_Positions, 0);
             Adaptor_Positions[0] = 27;
             Adaptor_Positions[1] = 1;

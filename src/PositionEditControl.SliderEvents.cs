@@ -44,8 +44,8 @@ namespace WPFPriviRel
             this.RightHandSlider.IsEnabled = this.Lockers[15] == 1;
             this.HeadSlider.IsEnabled = this.Lockers[16] == 1;
             this.Extra_Adaptor_Slider17.IsEnabled = this.Lockers[17] == 1;
-            // Sliders 18..20 ignore Lockers and are always editable. Their locks (65..67) are kept
-            // disabled.
+            // Sliders 18..20 ignore Lockers and are always editable. Their locks (Lock18..Lock20)
+            // are kept disabled.
             this.Extra_Adaptor_Slider18.IsEnabled = true;
             this.Extra_Adaptor_Slider19.IsEnabled = true;
             this.Extra_Adaptor_Slider20.IsEnabled = true;
@@ -128,9 +128,8 @@ namespace WPFPriviRel
                 HidStream stream = iStream;
                 if (stream != null && Is_Free_Mode)
                 {
-                    // FreeCmd is written by this thread and also read here on every pass. Any
-                    // other writer should set it only to one of the values below, or the loop just
-                    // idles.
+                    // The UI thread sets FreeCmd to 1 to 3, and this loop sets it to 4 or -1. Any
+                    // other value only idles.
                     switch (FreeCmd)
                     {
                         // Command 1 is a one-shot send. The loop goes back to idle (-1) and reads
@@ -588,7 +587,6 @@ namespace WPFPriviRel
             {
                 this.Select_Organ("Head");
             }
-            // Head sets Is_To_Write after the label update. The order makes no difference here.
             this.Adaptor_Positions[18] = (byte)Head;
             if (this.Num_Label_Head != null)
             {
@@ -747,7 +745,7 @@ namespace WPFPriviRel
             }
             this.stopping = true;
             // Offsets are slider value minus proof position for all 24 channels. That includes
-            // sliders 18..23, which have no model handler here.
+            // channels 18..23, which do not move the 3D model.
             double[] PositionValues = new double[24];
             PositionValues[0] = this.LeftThighSlider.Value - this.Proof_Positions[0];
             PositionValues[1] = this.LeftLegSlider.Value - this.Proof_Positions[1];
@@ -817,8 +815,8 @@ namespace WPFPriviRel
         }
 
         /// <summary>
-        /// Only the top-row digit keys and Backspace get through. Numpad digits, minus and paste
-        /// are blocked or not covered, so TextChanged can assume the text holds digits or is empty.
+        /// Only the top-row digit keys and Backspace get through. Paste is not filtered, so
+        /// SpeedTextChanged still checks the text.
         /// </summary>
         private void SpeedLevelChanged(object sender, KeyEventArgs e)
         {
@@ -866,8 +864,6 @@ namespace WPFPriviRel
                 this.SpeedTextBox.Text = "0";
                 this.SpeedSlider.Value = 0.0;
             }
-            // This check comes after SpeedSlider has already been used above, so it does not guard
-            // those earlier uses.
             if (this.SpeedSlider != null)
             {
                 this.Select_Organ("Speed");

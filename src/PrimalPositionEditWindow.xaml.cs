@@ -92,7 +92,7 @@ namespace WPFPriviRel
         //已知图形中心
         Point3D RightShoulder_CenterPoint = new Point3D(0.000, 83.956, 20.031);
         /// <summary>
-        /// The fields from here to RightBackArm_Vector are not read by the code shown. The joint
+        /// The fields from RightShoulder_CenterPoint to RightBackArm_Vector are not read. The joint
         /// pivots used for rotation are written inline in each Rotated_ method.
         /// </summary>
         Point3D RightShoulder_CenterPoint_Now = new Point3D(0.000, 83.956, 20.031);
@@ -130,8 +130,8 @@ namespace WPFPriviRel
         /// </summary>
         private bool Is_Move_Camera = false;
         /// <summary>
-        /// Once set, the mouse wheel steps the slider named by MovingModel. Every selection and
-        /// slider change sets it, and nothing in the code shown clears it.
+        /// Once set, the mouse wheel steps the slider named by MovingModel. Selections and slider
+        /// changes set it, and nothing clears it.
         /// </summary>
         private bool Is_Move_Model = false;
         public bool IsError=false;
@@ -147,8 +147,8 @@ namespace WPFPriviRel
         /// </summary>
         bool Is_Need_Change_Model = false;
         /// <summary>
-        /// Manual-mode state for FreeModeWorker. 1 sends enter, 2 sends exit and moves to 4, 4
-        /// waits for the read-back, 3 sends the final command, and -1 means idle.
+        /// Manual-mode state for FreeModeWorker. 1 sends enter, 2 asks for the pose and moves to 4,
+        /// 4 waits for the read-back, 3 sends exit, and -1 means idle.
         /// </summary>
         int FreeCmd = -1;
         #endregion
@@ -308,8 +308,8 @@ namespace WPFPriviRel
 
             // Paints the LED parts from the current red, green and blue sliders.
             ChangeLEDColor();
-            // Clears the wheel target that the second load left on the last slider,
-            // Extra_Adaptor_Slider23. The wheel stays idle until the user picks a part.
+            // Clears the wheel target that the slider loads above left. The wheel stays idle until
+            // the user picks a part.
             MovingModel = "";
         }
 
@@ -367,8 +367,9 @@ namespace WPFPriviRel
         }
 
         /// <summary>
-        /// Raised only when a USB write fails. It drops the stream so no further writes are tried,
-        /// marks the window as failed through IsError, and closes it.
+        /// Raised when a USB write fails, and called when FreeModeWorker ends with an error. It
+        /// drops the stream so no further writes are tried, marks the window as failed through
+        /// IsError, and closes it.
         /// </summary>
         void PositionWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -1429,8 +1430,7 @@ namespace WPFPriviRel
         private void Rotated_RightUpperArm(double Degree)
         {
             double Increment_Degree = LastSlider[14] - Degree;
-            // An equal angle means nothing to do. This also stops the parent resets below from
-            // recursing without end.
+            // An equal angle means nothing to do, so resetting a joint already at 0 is a no-op.
             if (Increment_Degree == 0)
             {
 
@@ -2287,7 +2287,7 @@ namespace WPFPriviRel
                 double Old_1 = LastSlider[1];
                 double Old_2 = LastSlider[2];
                 double Old_8 = LastSlider[8];
-                // The resets run tip to root (2, 8, 0, 1), but the restores run 2, 1, 0, 8. Any
+                // The resets run 2, 8, 0, 1, and the restores run tip to root (2, 1, 0, 8). Any
                 // change here must keep each restore in the parent frame it expects.
                 Rotated_LeftAnkle(0);
                 Rotated_LeftBottom(0);
