@@ -153,10 +153,8 @@ namespace WPFPriviRel
             // camera is then aimed at.
             AxisAngleRotation3D Camera_X_Rotation = new AxisAngleRotation3D(new Vector3D(0, 1, 0), LastCursorPosition.X - Cursor_Pos.X);
             RotateTransform3D Camera_X_Transform = new RotateTransform3D(Camera_X_Rotation, new Point3D(0, 0, -15));
-            Matrix3D Camera_X_Transfor_sMatrix = Camera_X_Transform.Value;
-            Point3D Camera_X_PositionMatrix = Cameramove.Position;
-
-            Point3D Camera_X_Position = Camera_X_Transfor_sMatrix.Transform(Camera_X_PositionMatrix);
+            Matrix3D Camera_X_Matrix = Camera_X_Transform.Value;
+            Point3D Camera_X_Position = Camera_X_Matrix.Transform(Cameramove.Position);
             Cameramove.Position = Camera_X_Position;
             // The look direction is recomputed from the new position so the camera keeps facing
             // the orbit centre instead of keeping its old direction.
@@ -167,12 +165,10 @@ namespace WPFPriviRel
             // tilts the view correctly only while the camera faces along Z.
             AxisAngleRotation3D Camera_Y_Rotation = new AxisAngleRotation3D(new Vector3D(1, 0, 0), LastCursorPosition.Y - Cursor_Pos.Y);
             RotateTransform3D Camera_Y_Transform = new RotateTransform3D(Camera_Y_Rotation, new Point3D(0, 0, -15));
-            Matrix3D Camera_Y_Transfor_sMatrix = Camera_Y_Transform.Value;
+            Matrix3D Camera_Y_Matrix = Camera_Y_Transform.Value;
             // Read after the horizontal step so both rotations compose on the same updated
             // position.
-            Point3D Camera_Y_PositionMatrix = Cameramove.Position;
-
-            Point3D Camera_Y_Position = Camera_Y_Transfor_sMatrix.Transform(Camera_Y_PositionMatrix);
+            Point3D Camera_Y_Position = Camera_Y_Matrix.Transform(Cameramove.Position);
             Cameramove.Position = Camera_Y_Position;
             Cameramove.LookDirection = (new Point3D(0, 0, -15)) - Camera_Y_Position;
             // Updating the stored cursor makes the next call use only the new movement; without it
@@ -563,12 +559,12 @@ namespace WPFPriviRel
                 // Every child must be a ModelVisual3D holding a GeometryModel3D with a
                 // DiffuseMaterial; any other child makes a cast yield null and the next member
                 // access throws.
-                ModelVisual3D Model_B = RootGeometryContainer.Children[i] as ModelVisual3D;
-                GeometryModel3D Model_C = Model_B.Content as GeometryModel3D;
-                DiffuseMaterial Model_D = Model_C.Material as DiffuseMaterial;
+                ModelVisual3D Visual_Item = RootGeometryContainer.Children[i] as ModelVisual3D;
+                GeometryModel3D Model_Item = Visual_Item.Content as GeometryModel3D;
+                DiffuseMaterial Material_Item = Model_Item.Material as DiffuseMaterial;
                 // Each call appends, so calling this more than once would misalign the indices
                 // used when restoring.
-                Model_Brush.Add(Model_D.Brush);
+                Model_Brush.Add(Material_Item.Brush);
             }
         }
 
@@ -584,17 +580,17 @@ namespace WPFPriviRel
             System.Windows.Media.Color LED00_color = System.Windows.Media.Color.FromRgb(LED00_Red, LED00_Green, LED00_Blue);
             // One brush is shared by the three LED parts, so they always show the same colour.
             Brush LED00_Brush = new SolidColorBrush(LED00_color);
-            GeometryModel3D Model_H = head04.Content as GeometryModel3D;
-            DiffuseMaterial Model_I = Model_H.Material as DiffuseMaterial;
-            Model_I.Brush = LED00_Brush;
+            GeometryModel3D Model_Item = head04.Content as GeometryModel3D;
+            DiffuseMaterial Material_Item = Model_Item.Material as DiffuseMaterial;
+            Material_Item.Brush = LED00_Brush;
 
-            GeometryModel3D Model_J = footr01.Content as GeometryModel3D;
-            DiffuseMaterial Model_K = Model_J.Material as DiffuseMaterial;
-            Model_K.Brush =  LED00_Brush;
+            GeometryModel3D Model_Item1 = footr01.Content as GeometryModel3D;
+            DiffuseMaterial Material_Item1 = Model_Item1.Material as DiffuseMaterial;
+            Material_Item1.Brush =  LED00_Brush;
 
-            GeometryModel3D Model_V = footl01.Content as GeometryModel3D;
-            DiffuseMaterial Model_W = Model_V.Material as DiffuseMaterial;
-            Model_W.Brush = LED00_Brush;
+            GeometryModel3D Model_Item2 = footl01.Content as GeometryModel3D;
+            DiffuseMaterial Material_Item2 = Model_Item2.Material as DiffuseMaterial;
+            Material_Item2.Brush = LED00_Brush;
 
     
         }
@@ -611,13 +607,13 @@ namespace WPFPriviRel
             
             for (int i = 0; i < RootGeometryContainer.Children.Count; i = i + 1)
             {
-                ModelVisual3D Model_B = RootGeometryContainer.Children[i] as ModelVisual3D;
-                GeometryModel3D Model_C = Model_B.Content as GeometryModel3D;
-                DiffuseMaterial Model_D = Model_C.Material as DiffuseMaterial;
+                ModelVisual3D Visual_Item = RootGeometryContainer.Children[i] as ModelVisual3D;
+                GeometryModel3D Model_Item = Visual_Item.Content as GeometryModel3D;
+                DiffuseMaterial Material_Item = Model_Item.Material as DiffuseMaterial;
                 // Relies on Model_Brush holding exactly one brush per child in the same order, as
                 // Save_All_Brushes builds it; a container with more children than saved brushes
                 // throws here.
-                Model_D.Brush = Model_Brush[i];
+                Material_Item.Brush = Model_Brush[i];
             }
             // Labels are reset together with the models so a new selection starts with nothing
             // highlighted.

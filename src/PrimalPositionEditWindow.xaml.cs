@@ -3225,10 +3225,10 @@ namespace WPFPriviRel
         //修改LED
         private void ChangeLEDColor()
         {
-            byte LED17_R = (byte)Extra_Adaptor_Slider18.Value;
-            byte LED17_G = (byte)Extra_Adaptor_Slider19.Value;
-            byte LED17_B = (byte)Extra_Adaptor_Slider20.Value;
-            System.Windows.Media.Color c = System.Windows.Media.Color.FromRgb(LED17_R, LED17_G, LED17_B);
+            byte LED_Red = (byte)Extra_Adaptor_Slider18.Value;
+            byte LED_Green = (byte)Extra_Adaptor_Slider19.Value;
+            byte LED_Blue = (byte)Extra_Adaptor_Slider20.Value;
+            System.Windows.Media.Color c = System.Windows.Media.Color.FromRgb(LED_Red, LED_Green, LED_Blue);
             Brush b = new SolidColorBrush(c);
             GeometryModel3D Model_Item = head04.Content as GeometryModel3D;
             System.Windows.Media.Media3D.DiffuseMaterial Material_Item = Model_Item.Material as DiffuseMaterial;
