@@ -684,8 +684,8 @@ namespace WPFPriviRel
                 // the same Positions entries.
                 _defauts[i + 2] = (Byte)Positions[i];
             }
-            // This is a placeholder again, so the label from the earlier session is dropped before
-            // the brushes are reset.
+            // This is a placeholder again, so the label highlighted in an earlier edit is dropped
+            // before the brushes are reset.
             Last_Block = new TextBlock();
 
             Reset_All_Brushes();
