@@ -302,33 +302,33 @@ namespace WPFPriviRel
             // The pose is sent as offsets from Proof_Positions, not as absolute values. For
             // example, a slider at 100 with a proof value of 90 sends 10, and a slider at the
             // proof value sends 0. Index i always pairs slider i with Proof_Positions[i].
-            double[] temp = new double[24];
-            temp[0] = LeftThighSlider.Value - Proof_Positions[0];
-            temp[1] = LeftLegSlider.Value - Proof_Positions[1];
-            temp[2] = LeftAnkleSlider.Value - Proof_Positions[2];
-            temp[3] = RightThighSlider.Value - Proof_Positions[3];
-            temp[4] = RightLegSlider.Value - Proof_Positions[4];
-            temp[5] = RightAnkleSlider.Value - Proof_Positions[5];
-            temp[6] = LeftArmSlider.Value - Proof_Positions[6];
-            temp[7] = RightArmSlider.Value - Proof_Positions[7];
-            temp[8] = LeftBottomSlider.Value - Proof_Positions[8];
-            temp[9] = LeftFootSlider.Value - Proof_Positions[9];
-            temp[10] = RightBottomSlider.Value - Proof_Positions[10];
-            temp[11] = RightFootSlider.Value - Proof_Positions[11];
-            temp[12] = BackArmLeftSlider.Value - Proof_Positions[12];
-            temp[13] = LeftHandSlider.Value - Proof_Positions[13];
-            temp[14] = BackArmRightSlider.Value - Proof_Positions[14];
-            temp[15] = RightHandSlider.Value - Proof_Positions[15];
-            temp[16] = HeadSlider.Value - Proof_Positions[16];
-            temp[17] = Extra_Adaptor_Slider17.Value - Proof_Positions[17];
-            temp[18] = Extra_Adaptor_Slider18.Value - Proof_Positions[18];
-            temp[19] = Extra_Adaptor_Slider19.Value - Proof_Positions[19];
-            temp[20] = Extra_Adaptor_Slider20.Value - Proof_Positions[20];
-            temp[21] = Extra_Adaptor_Slider21.Value - Proof_Positions[21];
-            temp[22] = Extra_Adaptor_Slider22.Value - Proof_Positions[22];
-            temp[23] = Extra_Adaptor_Slider23.Value - Proof_Positions[23];
+            double[] PositionValues = new double[24];
+            PositionValues[0] = LeftThighSlider.Value - Proof_Positions[0];
+            PositionValues[1] = LeftLegSlider.Value - Proof_Positions[1];
+            PositionValues[2] = LeftAnkleSlider.Value - Proof_Positions[2];
+            PositionValues[3] = RightThighSlider.Value - Proof_Positions[3];
+            PositionValues[4] = RightLegSlider.Value - Proof_Positions[4];
+            PositionValues[5] = RightAnkleSlider.Value - Proof_Positions[5];
+            PositionValues[6] = LeftArmSlider.Value - Proof_Positions[6];
+            PositionValues[7] = RightArmSlider.Value - Proof_Positions[7];
+            PositionValues[8] = LeftBottomSlider.Value - Proof_Positions[8];
+            PositionValues[9] = LeftFootSlider.Value - Proof_Positions[9];
+            PositionValues[10] = RightBottomSlider.Value - Proof_Positions[10];
+            PositionValues[11] = RightFootSlider.Value - Proof_Positions[11];
+            PositionValues[12] = BackArmLeftSlider.Value - Proof_Positions[12];
+            PositionValues[13] = LeftHandSlider.Value - Proof_Positions[13];
+            PositionValues[14] = BackArmRightSlider.Value - Proof_Positions[14];
+            PositionValues[15] = RightHandSlider.Value - Proof_Positions[15];
+            PositionValues[16] = HeadSlider.Value - Proof_Positions[16];
+            PositionValues[17] = Extra_Adaptor_Slider17.Value - Proof_Positions[17];
+            PositionValues[18] = Extra_Adaptor_Slider18.Value - Proof_Positions[18];
+            PositionValues[19] = Extra_Adaptor_Slider19.Value - Proof_Positions[19];
+            PositionValues[20] = Extra_Adaptor_Slider20.Value - Proof_Positions[20];
+            PositionValues[21] = Extra_Adaptor_Slider21.Value - Proof_Positions[21];
+            PositionValues[22] = Extra_Adaptor_Slider22.Value - Proof_Positions[22];
+            PositionValues[23] = Extra_Adaptor_Slider23.Value - Proof_Positions[23];
             // Speed and delay are cast to int, which drops the fraction, so 12.9 is sent as 12.
-            OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_OK, temp, (int)SpeedSlider.Value, (int)TimeSlider.Value, Music_State, Music_Bit));
+            OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_OK, PositionValues, (int)SpeedSlider.Value, (int)TimeSlider.Value, Music_State, Music_Bit));
         }
 
 
@@ -445,32 +445,32 @@ namespace WPFPriviRel
 
             // The cancel result carries the same offsets from Proof_Positions as the confirm does,
             // with CMD_CANCEL as the result.
-            double[] temp = new double[24];
-            temp[0] = LeftThighSlider.Value - Proof_Positions[0];
-            temp[1] = LeftLegSlider.Value - Proof_Positions[1];
-            temp[2] = LeftAnkleSlider.Value - Proof_Positions[2];
-            temp[3] = RightThighSlider.Value - Proof_Positions[3];
-            temp[4] = RightLegSlider.Value - Proof_Positions[4];
-            temp[5] = RightAnkleSlider.Value - Proof_Positions[5];
-            temp[6] = LeftArmSlider.Value - Proof_Positions[6];
-            temp[7] = RightArmSlider.Value - Proof_Positions[7];
-            temp[8] = LeftBottomSlider.Value - Proof_Positions[8];
-            temp[9] = LeftFootSlider.Value - Proof_Positions[9];
-            temp[10] = RightBottomSlider.Value - Proof_Positions[10];
-            temp[11] = RightFootSlider.Value - Proof_Positions[11];
-            temp[12] = BackArmLeftSlider.Value - Proof_Positions[12];
-            temp[13] = LeftHandSlider.Value - Proof_Positions[13];
-            temp[14] = BackArmRightSlider.Value - Proof_Positions[14];
-            temp[15] = RightHandSlider.Value - Proof_Positions[15];
-            temp[16] = HeadSlider.Value - Proof_Positions[16];
-            temp[17] = Extra_Adaptor_Slider17.Value - Proof_Positions[17];
-            temp[18] = Extra_Adaptor_Slider18.Value - Proof_Positions[18];
-            temp[19] = Extra_Adaptor_Slider19.Value - Proof_Positions[19];
-            temp[20] = Extra_Adaptor_Slider20.Value - Proof_Positions[20];
-            temp[21] = Extra_Adaptor_Slider21.Value - Proof_Positions[21];
-            temp[22] = Extra_Adaptor_Slider22.Value - Proof_Positions[22];
-            temp[23] = Extra_Adaptor_Slider23.Value - Proof_Positions[23];
-            OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_CANCEL, temp, (int)SpeedSlider.Value, (int)TimeSlider.Value, Music_State, Music_Bit));
+            double[] PositionValues = new double[24];
+            PositionValues[0] = LeftThighSlider.Value - Proof_Positions[0];
+            PositionValues[1] = LeftLegSlider.Value - Proof_Positions[1];
+            PositionValues[2] = LeftAnkleSlider.Value - Proof_Positions[2];
+            PositionValues[3] = RightThighSlider.Value - Proof_Positions[3];
+            PositionValues[4] = RightLegSlider.Value - Proof_Positions[4];
+            PositionValues[5] = RightAnkleSlider.Value - Proof_Positions[5];
+            PositionValues[6] = LeftArmSlider.Value - Proof_Positions[6];
+            PositionValues[7] = RightArmSlider.Value - Proof_Positions[7];
+            PositionValues[8] = LeftBottomSlider.Value - Proof_Positions[8];
+            PositionValues[9] = LeftFootSlider.Value - Proof_Positions[9];
+            PositionValues[10] = RightBottomSlider.Value - Proof_Positions[10];
+            PositionValues[11] = RightFootSlider.Value - Proof_Positions[11];
+            PositionValues[12] = BackArmLeftSlider.Value - Proof_Positions[12];
+            PositionValues[13] = LeftHandSlider.Value - Proof_Positions[13];
+            PositionValues[14] = BackArmRightSlider.Value - Proof_Positions[14];
+            PositionValues[15] = RightHandSlider.Value - Proof_Positions[15];
+            PositionValues[16] = HeadSlider.Value - Proof_Positions[16];
+            PositionValues[17] = Extra_Adaptor_Slider17.Value - Proof_Positions[17];
+            PositionValues[18] = Extra_Adaptor_Slider18.Value - Proof_Positions[18];
+            PositionValues[19] = Extra_Adaptor_Slider19.Value - Proof_Positions[19];
+            PositionValues[20] = Extra_Adaptor_Slider20.Value - Proof_Positions[20];
+            PositionValues[21] = Extra_Adaptor_Slider21.Value - Proof_Positions[21];
+            PositionValues[22] = Extra_Adaptor_Slider22.Value - Proof_Positions[22];
+            PositionValues[23] = Extra_Adaptor_Slider23.Value - Proof_Positions[23];
+            OnExitEvent(new ExitEventArgs(BUTTON_RESULT.CMD_CANCEL, PositionValues, (int)SpeedSlider.Value, (int)TimeSlider.Value, Music_State, Music_Bit));
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace WPFPriviRel
             // The joint at index 7 is turned back to 0 first and then restored to its saved value.
             // This makes the shoulder rotation apply to the unrotated parts, and the index 7
             // rotation is then re-applied on top of it.
-            double tempLast7 = LastSlider[7];
+            double RightShoulderLast = LastSlider[7];
             Rotated_RightShoulder(0);
 
             Matrix3D matr00 = armr00_Matrix.Matrix;
@@ -694,7 +694,7 @@ namespace WPFPriviRel
                 new Point3D(-74.65, 298.693, 0));
             handr01_Matrix.Matrix = mathdr01;
 
-            Rotated_RightShoulder(tempLast7);
+            Rotated_RightShoulder(RightShoulderLast);
 
 
             // Recorded last, so the next call measures its difference from this value.
@@ -714,8 +714,8 @@ namespace WPFPriviRel
             {
                 return;
             }
-            double tempLast7 = LastSlider[7];
-            double tempLast14 = LastSlider[14];
+            double RightShoulderLast = LastSlider[7];
+            double RightUpperArmLast = LastSlider[14];
             Rotated_RightShoulder(0);
             Rotated_RightUpperArm(0);
 
@@ -731,8 +731,8 @@ namespace WPFPriviRel
                 new Point3D(-142.65, 0, -33.174));
             handr01_Matrix.Matrix = mathdr01;
 
-            Rotated_RightUpperArm(tempLast14);
-            Rotated_RightShoulder(tempLast7);
+            Rotated_RightUpperArm(RightUpperArmLast);
+            Rotated_RightShoulder(RightShoulderLast);
             LastSlider[15] = p;
         }
         /// <summary>
