@@ -77,24 +77,24 @@ namespace WPFPriviRel
                 // the robot. A slider whose entry is 1 keeps its value. Each Value set fires that
                 // slider's ValueChanged handler, which updates Adaptor_Positions and the model
                 // too.
-                this.LeftThighSlider.Value = (this.Lockers[0] == 0) ? (double)this.outputData[0] : this.LeftThighSlider.Value;
-                this.LeftLegSlider.Value = (this.Lockers[1] == 0) ? (double)this.outputData[1] : this.LeftLegSlider.Value;
-                this.LeftAnkleSlider.Value = (this.Lockers[2] == 0) ? (double)this.outputData[2] : this.LeftAnkleSlider.Value;
-                this.RightThighSlider.Value = (this.Lockers[3] == 0) ? (double)this.outputData[3] : this.RightThighSlider.Value;
-                this.RightLegSlider.Value = (this.Lockers[4] == 0) ? (double)this.outputData[4] : this.RightLegSlider.Value;
-                this.RightAnkleSlider.Value = (this.Lockers[5] == 0) ? (double)this.outputData[5] : this.RightAnkleSlider.Value;
-                this.LeftArmSlider.Value = (this.Lockers[6] == 0) ? (double)this.outputData[6] : this.LeftArmSlider.Value;
-                this.RightArmSlider.Value = (this.Lockers[7] == 0) ? (double)this.outputData[7] : this.RightArmSlider.Value;
-                this.LeftBottomSlider.Value = (this.Lockers[8] == 0) ? (double)this.outputData[8] : this.LeftBottomSlider.Value;
-                this.LeftFootSlider.Value = (this.Lockers[9] == 0) ? (double)this.outputData[9] : this.LeftFootSlider.Value;
-                this.RightBottomSlider.Value = (this.Lockers[10] == 0) ? (double)this.outputData[10] : this.RightBottomSlider.Value;
-                this.RightFootSlider.Value = (this.Lockers[11] == 0) ? (double)this.outputData[11] : this.RightFootSlider.Value;
-                this.BackArmLeftSlider.Value = (this.Lockers[12] == 0) ? (double)this.outputData[12] : this.BackArmLeftSlider.Value;
-                this.LeftHandSlider.Value = (this.Lockers[13] == 0) ? (double)this.outputData[13] : this.LeftHandSlider.Value;
-                this.BackArmRightSlider.Value = (this.Lockers[14] == 0) ? (double)this.outputData[14] : this.BackArmRightSlider.Value;
-                this.RightHandSlider.Value = (this.Lockers[15] == 0) ? (double)this.outputData[15] : this.RightHandSlider.Value;
-                this.HeadSlider.Value = (this.Lockers[16] == 0) ? (double)this.outputData[16] : this.HeadSlider.Value;
-                this.Extra_Adaptor_Slider17.Value = (this.Lockers[17] == 0) ? (double)this.outputData[17] : this.Extra_Adaptor_Slider17.Value;
+                this.LeftThighSlider.Value = (this.Lockers[0] == 0) ? this.outputData[0] : this.LeftThighSlider.Value;
+                this.LeftLegSlider.Value = (this.Lockers[1] == 0) ? this.outputData[1] : this.LeftLegSlider.Value;
+                this.LeftAnkleSlider.Value = (this.Lockers[2] == 0) ? this.outputData[2] : this.LeftAnkleSlider.Value;
+                this.RightThighSlider.Value = (this.Lockers[3] == 0) ? this.outputData[3] : this.RightThighSlider.Value;
+                this.RightLegSlider.Value = (this.Lockers[4] == 0) ? this.outputData[4] : this.RightLegSlider.Value;
+                this.RightAnkleSlider.Value = (this.Lockers[5] == 0) ? this.outputData[5] : this.RightAnkleSlider.Value;
+                this.LeftArmSlider.Value = (this.Lockers[6] == 0) ? this.outputData[6] : this.LeftArmSlider.Value;
+                this.RightArmSlider.Value = (this.Lockers[7] == 0) ? this.outputData[7] : this.RightArmSlider.Value;
+                this.LeftBottomSlider.Value = (this.Lockers[8] == 0) ? this.outputData[8] : this.LeftBottomSlider.Value;
+                this.LeftFootSlider.Value = (this.Lockers[9] == 0) ? this.outputData[9] : this.LeftFootSlider.Value;
+                this.RightBottomSlider.Value = (this.Lockers[10] == 0) ? this.outputData[10] : this.RightBottomSlider.Value;
+                this.RightFootSlider.Value = (this.Lockers[11] == 0) ? this.outputData[11] : this.RightFootSlider.Value;
+                this.BackArmLeftSlider.Value = (this.Lockers[12] == 0) ? this.outputData[12] : this.BackArmLeftSlider.Value;
+                this.LeftHandSlider.Value = (this.Lockers[13] == 0) ? this.outputData[13] : this.LeftHandSlider.Value;
+                this.BackArmRightSlider.Value = (this.Lockers[14] == 0) ? this.outputData[14] : this.BackArmRightSlider.Value;
+                this.RightHandSlider.Value = (this.Lockers[15] == 0) ? this.outputData[15] : this.RightHandSlider.Value;
+                this.HeadSlider.Value = (this.Lockers[16] == 0) ? this.outputData[16] : this.HeadSlider.Value;
+                this.Extra_Adaptor_Slider17.Value = (this.Lockers[17] == 0) ? this.outputData[17] : this.Extra_Adaptor_Slider17.Value;
             }
             // Brushes and LED colour are refreshed after the slider values change, so they show
             // the new positions.
@@ -857,7 +857,7 @@ namespace WPFPriviRel
                     value = 100;
                     this.SpeedTextBox.Text = "100";
                 }
-                this.SpeedSlider.Value = (double)value;
+                this.SpeedSlider.Value = value;
             }
             else
             {
@@ -906,7 +906,7 @@ namespace WPFPriviRel
                     value = 100;
                     this.TimeTextBox.Text = "100";
                 }
-                this.TimeSlider.Value = (double)value;
+                this.TimeSlider.Value = value;
             }
             else
             {
