@@ -25,8 +25,8 @@ namespace WPFPriviRel
             // No change means no work; this also ends the recursion when the caller passes the
             // value already stored.
             if (temp == 0) { return; }
-            // The hip angle (slot 10) is saved so it can be undone to zero and reapplied after this
-            // rotation, keeping the joints composed in a fixed order.
+            // The hip angle (slot 10) is saved so it can be undone to zero and reapplied after
+            // this rotation, keeping the joints composed in a fixed order.
             double RightBottomLast = LastSlider[10];
             // Unwinding the hip first means the thigh pivot below is rotated around the
             // model's rest pose rather than around an already rotated one.
